@@ -1,0 +1,440 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using System.Drawing;
+using System.Drawing.Drawing2D;
+using System.Drawing.Imaging;
+using System.Runtime.InteropServices;
+using System.ComponentModel;
+
+namespace Telerik.QuickStart.WinControls
+{
+    /// <summary>
+    /// Panel that paints a background image between two end images and lets a left-button drag on
+    /// it resize the form that hosts it.
+    /// </summary>
+    public class ImagePanel : Panel
+    {
+        #region Native
+
+        [DllImport("user32.dll", CharSet = CharSet.Auto, ExactSpelling = true)]
+        public static extern bool ReleaseCapture();
+        [DllImport("user32.dll", CharSet = CharSet.Auto)]
+        public static extern IntPtr SendMessage(HandleRef hWnd, int Msg, int wParam, IntPtr lParam);
+        
+        /// <summary>
+        /// Message and hit-test codes passed to the form so the system runs its own resize.
+        /// </summary>
+        private const int WM_NCLBUTTONDOWN = 0xA1;
+        private const int HTLEFT = 10;
+        private const int HTRIGHT = 11;
+        private const int HTTOP = 12;
+        private const int HTTOPLEFT = 13;
+        private const int HTTOPRIGHT = 14;
+        private const int HTBOTTOM = 15;
+        private const int HTBOTTOMLEFT = 0x10;
+        private const int HTBOTTOMRIGHT = 17;
+
+        #endregion
+
+        #region Public Properties
+
+        [DefaultValue(Orientation.Horizontal)]
+        [Localizable(true)]
+        [Description("Panel orientation")]
+        [Category("Appearance")]
+        public Orientation Orientation
+        {
+            get
+            {
+                return this.orientation;
+            }
+            set
+            {
+                if (this.orientation != value)
+                {
+                    this.orientation = value;
+                    this.Invalidate();
+                }
+            }
+        }
+
+        [DefaultValue(null)]
+        [Localizable(true)]
+        [Description("Background left top image")]
+        [Category("Appearance")]
+        public virtual Image TopLeftImage
+        {
+            get
+            {
+                return topLeftImage;
+            }
+            set
+            {
+                if (this.topLeftImage != value)
+                {
+                    this.topLeftImage = value;
+                }
+            }
+        }
+
+        [DefaultValue(null)]
+        [Localizable(true)]
+        [Description("Background right top image")]
+        [Category("Appearance")]
+        public virtual Image TopRightImage
+        {
+            get
+            {
+                return topRightImage;
+            }
+            set
+            {
+                if (this.topRightImage != value)
+                {
+                    this.topRightImage = value;
+                }
+            }
+        }
+
+        [DefaultValue(true)]
+        public bool EnableResizing
+        {
+            get
+            {
+                return this.enableResizing;
+            }
+            set
+            {
+                this.enableResizing = value;
+            }
+        } 
+
+        #endregion
+
+        #region Protected methods
+
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            // Only paints the three-part layout when all three images are set; otherwise it falls
+            // back to the plain background.
+            if (this.TopLeftImage != null && this.TopRightImage != null && this.BackgroundImage != null)
+            {
+                Rectangle rect = Rectangle.Empty;
+                Rectangle clipRect = Rectangle.Empty;
+                switch (this.Orientation)
+                {
+                    case Orientation.Horizontal:
+                        {                            
+                            int imageHeight = this.BackgroundImage.Height;
+                            // X where the right end image starts, so its right edge meets the
+                            // panel's right edge.
+                            int topRightLimit = this.Width - this.topRightImage.Width;
+                            // Middle strip between the end images. Example: a width of 300 with
+                            // end images 20 and 30 wide gives a strip at x=20 that is 250 wide.
+                            // Its height is the background image's height.
+                            rect = new Rectangle(this.topLeftImage.Width, 0, this.Width - this.topLeftImage.Width - this.topRightImage.Width, imageHeight);
+                            clipRect = Rectangle.Intersect(e.ClipRectangle, rect);
+                            DrawBackgroundImage(e.Graphics, this.BackgroundImage, this.BackColor, this.BackgroundImageLayout, rect, clipRect, Point.Empty, this.RightToLeft);
+                            // End images are drawn after the strip so they cover any overlap with
+                            // it.
+                            e.Graphics.DrawImage(this.topLeftImage, new Rectangle(Point.Empty, this.topLeftImage.Size));
+                            e.Graphics.DrawImage(this.topRightImage, new Rectangle(new Point(topRightLimit, 0), this.topRightImage.Size));
+                        }
+                        break;
+                    case Orientation.Vertical:
+                        {
+                            int imageWidth = this.BackgroundImage.Width;                            
+                            int bottomRightLimit = this.Height - this.topRightImage.Height;
+                            // Vertical layout: the strip runs between the top image and the bottom
+                            // image, and its width is the background image's width.
+                            rect = new Rectangle(0, this.topLeftImage.Height, imageWidth, this.Height - this.topLeftImage.Height - this.topRightImage.Height);
+                            clipRect = Rectangle.Intersect(e.ClipRectangle, rect);
+                            DrawBackgroundImage(e.Graphics, this.BackgroundImage, this.BackColor, this.BackgroundImageLayout, rect, clipRect, Point.Empty, this.RightToLeft);
+                            e.Graphics.DrawImage(this.topLeftImage, Point.Empty);
+                            e.Graphics.DrawImage(this.topRightImage, new Point(0, bottomRightLimit));
+                        }
+                        break;                        
+                }
+                
+            }
+            else
+            {
+                base.OnPaintBackground(e);
+            }
+        }
+
+        /// <summary>
+        /// Draws an image into bounds using the given layout, but only paints inside clipRect.
+        /// </summary>
+        internal static void DrawBackgroundImage(Graphics g, Image backgroundImage, Color backColor, ImageLayout backgroundImageLayout, Rectangle bounds, Rectangle clipRect, Point scrollOffset, RightToLeft rightToLeft)
+        {
+            if (g == null)
+            {
+                throw new ArgumentNullException("g");
+            }
+            if (backgroundImageLayout == ImageLayout.Tile)
+            {
+                // Tile fills the clip area with a repeating texture and skips the back colour
+                // fill.
+                using (TextureBrush textureBrush = new TextureBrush(backgroundImage, WrapMode.Tile))
+                {
+                    if (scrollOffset != Point.Empty)
+                    {
+                        Matrix transform = textureBrush.Transform;
+                        transform.Translate((float)scrollOffset.X, (float)scrollOffset.Y);
+                        textureBrush.Transform = transform;
+                    }
+                    g.FillRectangle(textureBrush, clipRect);
+                    return;
+                }
+            }
+            Rectangle destRect = CalculateBackgroundImageRectangle(bounds, backgroundImage, backgroundImageLayout);
+            if (rightToLeft == RightToLeft.Yes && backgroundImageLayout == ImageLayout.None)
+            {
+                // Right-to-left with no scaling moves the image so it sits against the right side
+                // of the clip area.
+                destRect.X += clipRect.Width - destRect.Width;
+            }
+            using (SolidBrush brush = new SolidBrush(backColor))
+            {
+                // Back colour is painted first so areas the image does not cover still get
+                // painted.
+                g.FillRectangle(brush, clipRect);
+            }
+            if (!clipRect.Contains(destRect))
+            {
+                if (backgroundImageLayout == ImageLayout.Stretch || backgroundImageLayout == ImageLayout.Zoom)
+                {
+                    // Stretch and Zoom draw the clipped target rectangle, so the whole image is
+                    // scaled into that smaller area.
+                    destRect.Intersect(clipRect);
+                    g.DrawImage(backgroundImage, destRect);
+                    return;
+                }
+                if (backgroundImageLayout == ImageLayout.None)
+                {
+                    destRect.Offset(clipRect.Location);
+                    Rectangle destRect2 = destRect;
+                    destRect2.Intersect(clipRect);
+                    Rectangle srcRect = new Rectangle(Point.Empty, destRect2.Size);
+                    g.DrawImage(backgroundImage, destRect2, srcRect.X, srcRect.Y, srcRect.Width, srcRect.Height, GraphicsUnit.Pixel);
+                    return;
+                }
+                Rectangle destRect3 = destRect;
+                destRect3.Intersect(clipRect);
+                // The source offset equals how far the clip cut into the target. Example: a target
+                // at x=10 clipped from x=25 takes source pixels starting at x=15.
+                Rectangle srcRect2 = new Rectangle(new Point(destRect3.X - destRect.X, destRect3.Y - destRect.Y), destRect3.Size);
+                g.DrawImage(backgroundImage, destRect3, srcRect2.X, srcRect2.Y, srcRect2.Width, srcRect2.Height, GraphicsUnit.Pixel);
+                return;
+            }
+            else
+            {
+                ImageAttributes imageAttr = new ImageAttributes();
+                // TileFlipXY stops edge pixels from blending with transparency when the image is
+                // scaled.
+                imageAttr.SetWrapMode(WrapMode.TileFlipXY);
+                g.DrawImage(backgroundImage, destRect, 0, 0, backgroundImage.Width, backgroundImage.Height, GraphicsUnit.Pixel, imageAttr);
+                imageAttr.Dispose();
+            }
+        }
+
+        /// <summary>
+        /// Returns where the image goes within bounds for a layout. With a null image, or Tile,
+        /// bounds is returned unchanged.
+        /// </summary>
+        internal static Rectangle CalculateBackgroundImageRectangle(Rectangle bounds, Image backgroundImage, ImageLayout imageLayout)
+        {
+            Rectangle result = bounds;
+            if (backgroundImage != null)
+            {
+                switch (imageLayout)
+                {
+                    case ImageLayout.None:
+                        result.Size = backgroundImage.Size;
+                        break;
+                    case ImageLayout.Center:
+                        result.Size = backgroundImage.Size;
+                        Size size = bounds.Size;
+                        // Centering only happens along an axis where bounds is larger than the
+                        // image.
+                        if (size.Width > result.Width)
+                        {
+                            result.X = (size.Width - result.Width) / 2;
+                        }
+                        if (size.Height > result.Height)
+                        {
+                            result.Y = (size.Height - result.Height) / 2;
+                        }
+                        break;
+                    case ImageLayout.Stretch:
+                        result.Size = bounds.Size;
+                        break;
+                    case ImageLayout.Zoom:
+                        {
+                            Size size2 = backgroundImage.Size;
+                            // Zoom uses the smaller scale factor so the whole image fits with its
+                            // aspect ratio kept. Example: a 200x100 image in 100x100 gives factors
+                            // 0.5 and 1, so the result is 100x50 at y=25.
+                            float num = (float)bounds.Width / (float)size2.Width;
+                            float num2 = (float)bounds.Height / (float)size2.Height;
+                            if (num < num2)
+                            {
+                                result.Width = bounds.Width;
+                                // Adding 0.5 before truncating rounds to the nearest pixel.
+                                result.Height = (int)((float)size2.Height * num + 0.5f);
+                                if (bounds.Y >= 0)
+                                {
+                                    result.Y = (bounds.Height - result.Height) / 2;
+                                }
+                            }
+                            else
+                            {
+                                result.Height = bounds.Height;
+                                result.Width = (int)((float)size2.Width * num2 + 0.5f);
+                                if (bounds.X >= 0)
+                                {
+                                    result.X = (bounds.Width - result.Width) / 2;
+                                }
+                            }
+                            break;
+                        }
+                }
+            }
+            return result;
+        }
+
+        protected override void OnMouseDown(MouseEventArgs e)
+        {
+            base.OnMouseDown(e);
+            // The press point is kept so a click without movement does not start a resize.
+            this.downPoint = e.Location;
+        }
+
+        protected override void OnMouseUp(MouseEventArgs e)
+        {
+            base.OnMouseUp(e);
+            // Cursor.Current is only set, never the Cursor property, so each move and each release
+            // has to reset it.
+            Cursor.Current = Cursors.Default;
+        }
+
+        protected override void OnMouseMove(MouseEventArgs e)
+        {
+            if (!this.EnableResizing)
+            {
+                return;
+            }
+
+            base.OnMouseMove(e);
+            Form f = this.FindForm();
+            if (f == null)
+            {
+                return;
+            }
+            int wparam = 0;
+            if (this.Orientation == Orientation.Vertical)
+            {
+                Cursor.Current = Cursors.SizeWE;
+
+                // A vertical panel anchored or docked left resizes the form's left edge; otherwise
+                // the right edge. Within 7 pixels of either end it switches to a corner.
+                if ((this.Anchor & AnchorStyles.Left) != 0 || this.Dock == DockStyle.Left)
+                {
+                    wparam = HTLEFT;
+                    if (e.Y < 7)
+                    {
+                        Cursor.Current = Cursors.SizeNWSE;
+                        wparam = HTTOPLEFT;
+                    }
+                    if (e.Y > this.Size.Height - 7)
+                    {
+                        Cursor.Current = Cursors.SizeNESW;
+                        wparam = HTBOTTOMLEFT;
+                    }
+                }
+                else
+                {
+                    wparam = HTRIGHT;
+                    if (e.Y < 7)
+                    {
+                        Cursor.Current = Cursors.SizeNWSE;
+                        wparam = HTTOPRIGHT;
+                    }
+                    if (e.Y > this.Size.Height - 7)
+                    {
+                        Cursor.Current = Cursors.SizeNESW;
+                        wparam = HTBOTTOMRIGHT;
+                    }
+                }
+            }
+            else
+            {
+                Cursor.Current = Cursors.SizeNS;
+                // A horizontal panel anchored or docked bottom resizes the bottom edge; otherwise
+                // the top edge.
+                if ((this.Anchor & AnchorStyles.Bottom) != 0 || this.Dock == DockStyle.Bottom)
+                {
+                    wparam = HTBOTTOM;
+                    if (e.X < 7)
+                    {
+                        Cursor.Current = Cursors.SizeNESW;
+                        wparam = HTBOTTOMLEFT;
+                    }
+                    if (e.X > this.Size.Width - 7)
+                    {
+                        Cursor.Current = Cursors.SizeNWSE;
+                        wparam = HTBOTTOMRIGHT;
+                    }
+
+                }
+                else
+                {
+                    wparam = HTTOP;
+                    if (e.X < 7)
+                    {
+                        Cursor.Current = Cursors.SizeNESW;
+                        wparam = HTTOPLEFT;
+                    }
+                    if (e.X > this.Size.Width - 7)
+                    {
+                        Cursor.Current = Cursors.SizeNWSE;
+                        wparam = HTTOPRIGHT;
+                    }
+                }
+            }
+
+            // Releasing capture and then faking a non-client left press on the form hands the drag
+            // to the system's own resize loop.
+            if (e.Button == MouseButtons.Left && this.downPoint != e.Location)
+            {
+                ImagePanel.ReleaseCapture();
+                ImagePanel.SendMessage(new HandleRef(this, f.Handle), WM_NCLBUTTONDOWN, wparam, IntPtr.Zero);
+            }
+        }
+
+        #endregion
+
+        #region Construction
+
+        public ImagePanel()
+        {
+            this.SetStyle(ControlStyles.ResizeRedraw, true);
+            this.SetStyle(ControlStyles.UserPaint, true);
+            this.SetStyle(ControlStyles.AllPaintingInWmPaint, true);
+            this.SetStyle(ControlStyles.OptimizedDoubleBuffer, true);
+            this.orientation = Orientation.Horizontal;
+        }
+        #endregion        
+
+        #region Fields
+        
+        Point downPoint = Point.Empty;
+        private bool enableResizing = true;
+        private Image topLeftImage;
+        private Image topRightImage;
+        private Orientation orientation;  
+        #endregion
+    }
+}
