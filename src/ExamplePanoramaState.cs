@@ -50,7 +50,7 @@ namespace Telerik.QuickStart.WinControls
         public override bool Equals(ApplicationState other)
         {
             ExamplePanoramaState state = other as ExamplePanoramaState;
-            if (state != null && state.Tile.ExampleTypeName == this.Tile.ExampleTypeName)
+            if (state != null && state.Tile.ExampleInfo.ExampleTypeName == this.Tile.ExampleInfo.ExampleTypeName)
             {
                 return true;
             }
@@ -124,7 +124,7 @@ namespace Telerik.QuickStart.WinControls
             }
 
             // ListDataItem.Tag must be an XmlNodeList, or the cast throws.
-            return ExamplesLoader.Instance.FindTile((XmlNodeList)this.ListDataItem.Tag, this.ListDataItem.Text, this.Tile.ExampleTitle.Text, groupText, next);
+            return ExamplesLoader.Instance.FindTile((XmlNodeList)this.ListDataItem.Tag, this.ListDataItem.Text, this.Tile.ExampleTitle, groupText, next);
         }
     }
 }

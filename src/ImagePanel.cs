@@ -13,11 +13,8 @@ namespace Telerik.QuickStart.WinControls
     /// Panel that paints a background image between two end images and lets a left-button drag on
     /// it resize the form that hosts it.
     /// </summary>
-    public class ImagePanel : Panel    
+    public partial class ImagePanel : Panel    
     {
-        Point downPoint = Point.Empty;
-        bool enableResizing = true;
-
         public ImagePanel()
         {
             // Repaints the whole panel on resize, since the middle strip's width or height depends
@@ -27,77 +24,6 @@ namespace Telerik.QuickStart.WinControls
             this.SetStyle(ControlStyles.AllPaintingInWmPaint, true);
             this.SetStyle(ControlStyles.OptimizedDoubleBuffer, true);
             this.orientation = Orientation.Horizontal;
-        }
-
-        [DefaultValue(Orientation.Horizontal)]
-        [Localizable(true)]
-        [Description("Panel orientation")]
-        [Category("Appearance")]
-        public Orientation Orientation
-        {
-            get
-            {
-                return this.orientation;
-            }
-            set
-            {
-                if (this.orientation != value)
-                {
-                    this.orientation = value;
-                    this.Invalidate();
-                }
-            }
-        }
-
-        [DefaultValue(null)]
-        [Localizable(true)]
-        [Description("Background left top image")]
-        [Category("Appearance")]
-        public virtual Image TopLeftImage
-        {
-            get
-            {
-                return topLeftImage;
-            }
-            set
-            {
-                if (this.topLeftImage != value)
-                {
-                    this.topLeftImage = value;                    
-                }
-            }
-        }
-
-        [DefaultValue(null)]
-        [Localizable(true)]
-        [Description("Background right top image")]
-        [Category("Appearance")]
-        public virtual Image TopRightImage
-        {
-            get
-            {
-                return topRightImage;
-            }
-            set
-            {
-                if (this.topRightImage != value)
-                {
-                    this.topRightImage = value;                    
-                }
-            }
-        }
-
-        [DefaultValue(true)]
-        public bool EnableResizing
-        {
-            get
-            {
-                return this.enableResizing;
-            }
-            set
-            {
-                this.enableResizing = value;
-            }
         }
 
         /// <summary>
@@ -300,21 +226,6 @@ namespace Telerik.QuickStart.WinControls
             return result;
         }
 
-        protected override void OnMouseDown(MouseEventArgs e)
-        {
-            base.OnMouseDown(e);
-            // The press point is kept so a click without movement does not start a resize.
-            this.downPoint = e.Location;
-        }
-
-        protected override void OnMouseUp(MouseEventArgs e)
-        {
-            base.OnMouseUp(e);
-            // Cursor.Current is only set, never the Cursor property, so each move and each release
-            // has to reset it.
-            Cursor.Current = Cursors.Default;
-        }
-
         protected override void OnMouseMove(MouseEventArgs e)
         {
             // The base mouse-move handler is skipped too when resizing is turned off.
@@ -413,25 +324,5 @@ namespace Telerik.QuickStart.WinControls
                 ImagePanel.SendMessage(new HandleRef(this, f.Handle), WM_NCLBUTTONDOWN, wparam, IntPtr.Zero);
             }
         }
-
-        private const int WM_NCLBUTTONDOWN = 0xA1;
-        private const int HTLEFT = 10;
-        private const int HTRIGHT = 11;
-        private const int HTTOP = 12;
-        private const int HTTOPLEFT = 13;
-        private const int HTTOPRIGHT = 14;
-        private const int HTBOTTOM = 15;
-        private const int HTBOTTOMLEFT = 0x10;
-        private const int HTBOTTOMRIGHT = 17;
-
-        private Image topLeftImage;
-        private Image topRightImage;
-        private Orientation orientation;
-
-        [DllImport("user32.dll", CharSet = CharSet.Auto, ExactSpelling = true)]
-        public static extern bool ReleaseCapture();
-
-        [DllImport("user32.dll", CharSet = CharSet.Auto)]
-        public static extern IntPtr SendMessage(HandleRef hWnd, int Msg, int wParam, IntPtr lParam);
     }
 }

@@ -142,7 +142,7 @@ namespace Telerik.QuickStart.WinControls
         {
             get
             {
-                return Path.GetDirectoryName(Application.ExecutablePath) + "\\..\\";
+                return Path.GetDirectoryName(Application.ExecutablePath) + Path.DirectorySeparatorChar + ".." + Path.DirectorySeparatorChar;
             }
         }
 
