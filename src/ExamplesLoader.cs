@@ -1106,6 +1106,7 @@ namespace Telerik.QuickStart.WinControls
                             Image image = Image.FromFile(filePath);
 
                             Bitmap result = new Bitmap(image.Width, image.Height);
+                            result.SetResolution(image.HorizontalResolution, image.VerticalResolution);
                             using (Graphics graphics = Graphics.FromImage(result))
                             {
                                 using (Pen pen = new Pen(Color.FromArgb(204, 204, 204)))

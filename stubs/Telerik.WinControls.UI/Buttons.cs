@@ -61,7 +61,7 @@ namespace Telerik.WinControls.UI
                 DrawImage(graphics, this.Image, content, this.ImageLayout, this.ImageAlignment);
             }
             Color foreColor = this.IsHighlighted && this.ButtonFillElement.Visibility == ElementVisibility.Visible ? Color.White : this.ForeColor;
-            TextRenderer.DrawText(graphics, this.Text, this.TextElement.Font, content, this.Enabled ? foreColor : SystemColors.GrayText, this.TextFlags);
+            TextPainter.DrawText(graphics, this.Text, this.TextElement.Font, content, this.Enabled ? foreColor : SystemColors.GrayText, this.TextFlags);
         }
     }
 
@@ -307,7 +307,7 @@ namespace Telerik.WinControls.UI
                 }
             }
             Rectangle textBounds = new Rectangle(box + 5, 0, this.Width - box - 5, this.Height);
-            TextRenderer.DrawText(e.Graphics, this.Text, this.Font, textBounds, this.ForeColor, TextFormatFlags.VerticalCenter | TextFormatFlags.Left);
+            TextPainter.DrawText(e.Graphics, this.Text, this.Font, textBounds, this.ForeColor, TextFormatFlags.VerticalCenter | TextFormatFlags.Left);
         }
     }
 

@@ -343,7 +343,7 @@ namespace Telerik.WinControls.UI
             base.OnPaint(e);
             if (this.IsWaiting)
             {
-                TextRenderer.DrawText(e.Graphics, this.WaitingIndicators[0].Text, this.Font, this.ClientRectangle, this.ForeColor,
+                TextPainter.DrawText(e.Graphics, this.WaitingIndicators[0].Text, this.Font, this.ClientRectangle, this.ForeColor,
                     TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter);
             }
         }

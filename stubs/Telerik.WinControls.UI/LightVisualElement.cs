@@ -3,6 +3,7 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
+using Telerik.WinControls.Paint;
 using Telerik.WinControls.Primitives;
 
 namespace Telerik.WinControls.UI
@@ -200,7 +201,7 @@ namespace Telerik.WinControls.UI
 
             if (this.Text.Length > 0)
             {
-                TextRenderer.DrawText(graphics, this.Text, this.Font, textArea, this.Enabled ? this.ForeColor : SystemColors.GrayText, this.TextFlags);
+                TextPainter.DrawText(graphics, this.Text, this.Font, textArea, this.Enabled ? this.ForeColor : SystemColors.GrayText, this.TextFlags);
             }
 
             if (this.DrawBorder && this.BorderColor.A > 0)

@@ -301,13 +301,13 @@ namespace Telerik.WinControls.UI
                 Rectangle bottom = new Rectangle(textArea.X, top.Bottom, textArea.Width, textArea.Height - top.Height);
                 using (Font bold = new Font(this.Font, FontStyle.Bold))
                 {
-                    TextRenderer.DrawText(graphics, item.Text, bold, top, foreColor, flags | TextFormatFlags.Bottom);
+                    TextPainter.DrawText(graphics, item.Text, bold, top, foreColor, flags | TextFormatFlags.Bottom);
                 }
-                TextRenderer.DrawText(graphics, descriptionItem.DescriptionText, this.Font, bottom, foreColor, flags | TextFormatFlags.Top);
+                TextPainter.DrawText(graphics, descriptionItem.DescriptionText, this.Font, bottom, foreColor, flags | TextFormatFlags.Top);
             }
             else
             {
-                TextRenderer.DrawText(graphics, item.Text, this.Font, textArea, foreColor, flags | TextFormatFlags.VerticalCenter);
+                TextPainter.DrawText(graphics, item.Text, this.Font, textArea, foreColor, flags | TextFormatFlags.VerticalCenter);
             }
         }
     }

@@ -133,13 +133,20 @@ namespace Telerik.WinControls.UI
             this.AdjustSize();
         }
 
+        protected override void OnHandleCreated(EventArgs e)
+        {
+            base.OnHandleCreated(e);
+            this.AdjustSize();
+        }
+
         /// <summary>
         /// An auto-sized label docked to the top or bottom keeps its width and takes the height of
-        /// its wrapped text; otherwise it takes the size of its text.
+        /// its wrapped text; otherwise it takes the size of its text. It sizes itself once it has a
+        /// window handle.
         /// </summary>
         private void AdjustSize()
         {
-            if (!this.AutoSize || this.LabelElement == null || this.Dock == DockStyle.Fill)
+            if (!this.AutoSize || this.LabelElement == null || this.Dock == DockStyle.Fill || !this.IsHandleCreated)
             {
                 return;
             }
@@ -436,7 +443,6 @@ namespace Telerik.WinControls.UI
         public RadCollapsiblePanel()
         {
             this.contentPanel = new RadScrollablePanel();
-            this.contentPanel.Dock = DockStyle.Fill;
             this.Padding = new Padding(0, HeaderHeight, 0, 0);
             base.Controls.Add(this.contentPanel);
             this.SetStyle(ControlStyles.StandardClick, true);
@@ -478,6 +484,12 @@ namespace Telerik.WinControls.UI
             parent.Children.Add(this.CollapsiblePanelElement);
         }
 
+        protected override void OnLayout(LayoutEventArgs e)
+        {
+            base.OnLayout(e);
+            this.contentPanel.Bounds = this.ContentBounds;
+        }
+
         protected override void SetBoundsCore(int x, int y, int width, int height, BoundsSpecified specified)
         {
             if (!this.isExpanded && (specified & BoundsSpecified.Height) != 0 && height != HeaderHeight)
@@ -503,7 +515,7 @@ namespace Telerik.WinControls.UI
             string arrow = this.isExpanded ? "\u25B2" : "\u25BC";
             bool right = this.CollapsiblePanelElement.HeaderElement.HorizontalHeaderAlignment == RadHorizontalAlignment.Right;
             Rectangle header = new Rectangle(4, 0, this.Width - 8, HeaderHeight);
-            TextRenderer.DrawText(e.Graphics, arrow, this.Font, header, this.ForeColor,
+            TextPainter.DrawText(e.Graphics, arrow, this.Font, header, this.ForeColor,
                 TextFormatFlags.VerticalCenter | (right ? TextFormatFlags.Right : TextFormatFlags.Left));
             if (this.CollapsiblePanelElement.HeaderElement.ShowHeaderLine)
             {
@@ -551,8 +563,8 @@ namespace Telerik.WinControls.UI
         protected override void InsertItem(int index, RadPageViewPage item)
         {
             base.InsertItem(index, item);
-            item.Dock = DockStyle.Fill;
             this.owner.Controls.Add(item);
+            item.Bounds = this.owner.ContentBounds;
             if (this.owner.SelectedPage == null)
             {
                 this.owner.SelectedPage = item;
@@ -598,6 +610,15 @@ namespace Telerik.WinControls.UI
                     page.Visible = page == value;
                 }
                 this.Invalidate();
+            }
+        }
+
+        protected override void OnLayout(LayoutEventArgs e)
+        {
+            base.OnLayout(e);
+            foreach (RadPageViewPage page in this.Pages)
+            {
+                page.Bounds = this.ContentBounds;
             }
         }
 
@@ -650,7 +671,7 @@ namespace Telerik.WinControls.UI
                         e.Graphics.FillRectangle(brush, bounds[i].X, bounds[i].Bottom - 3, bounds[i].Width, 3);
                     }
                 }
-                TextRenderer.DrawText(e.Graphics, this.Pages[i].Text, this.Font, bounds[i], this.ForeColor, TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter);
+                TextPainter.DrawText(e.Graphics, this.Pages[i].Text, this.Font, bounds[i], this.ForeColor, TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter);
             }
             using (Pen pen = new Pen(ThemeColors.Border(this.ThemeName)))
             {

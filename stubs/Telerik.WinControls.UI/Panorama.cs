@@ -372,7 +372,7 @@ namespace Telerik.WinControls.UI
             if (this.HeaderHeight > 0)
             {
                 Rectangle header = new Rectangle(this.ContentRectangle.X, this.ContentRectangle.Y, this.Bounds.Width, this.HeaderHeight);
-                TextRenderer.DrawText(graphics, this.Text, this.Font, header, this.ForeColor, TextFormatFlags.Left | TextFormatFlags.VerticalCenter | TextFormatFlags.NoPrefix);
+                TextPainter.DrawText(graphics, this.Text, this.Font, header, this.ForeColor, TextFormatFlags.Left | TextFormatFlags.VerticalCenter | TextFormatFlags.NoPrefix);
             }
         }
     }

@@ -192,6 +192,19 @@ namespace Telerik.WinControls
             return this.RootElement.Children[index];
         }
 
+        /// <summary>
+        /// The client area inside the padding.
+        /// </summary>
+        internal Rectangle ContentBounds
+        {
+            get
+            {
+                Rectangle client = this.ClientRectangle;
+                return new Rectangle(client.X + this.Padding.Left, client.Y + this.Padding.Top,
+                    Math.Max(0, client.Width - this.Padding.Horizontal), Math.Max(0, client.Height - this.Padding.Vertical));
+            }
+        }
+
         protected virtual void CreateChildItems(RadElement parent)
         {
         }
@@ -210,9 +223,7 @@ namespace Telerik.WinControls
 
         internal void PerformElementLayout()
         {
-            Rectangle client = this.ClientRectangle;
-            client = new Rectangle(client.X + this.Padding.Left, client.Y + this.Padding.Top,
-                Math.Max(0, client.Width - this.Padding.Horizontal), Math.Max(0, client.Height - this.Padding.Vertical));
+            Rectangle client = this.ContentBounds;
             this.elementTree.IsLayingOut = true;
             try
             {
@@ -295,6 +306,42 @@ namespace Telerik.WinControls.Paint
         public static Color Accent
         {
             get { return Color.FromArgb(0, 120, 215); }
+        }
+    }
+
+    /// <summary>
+    /// Draws text as TextRenderer's flags say: single line unless WordBreak, with an ellipsis
+    /// when EndEllipsis, aligned in the bounds.
+    /// </summary>
+    public static class TextPainter
+    {
+        public static void DrawText(Graphics graphics, string text, Font font, Rectangle bounds, Color color, TextFormatFlags flags)
+        {
+            using (StringFormat format = new StringFormat())
+            using (Brush brush = new SolidBrush(color))
+            {
+                if ((flags & TextFormatFlags.WordBreak) == 0)
+                {
+                    format.FormatFlags |= StringFormatFlags.NoWrap;
+                }
+                format.Trimming = StringTrimming.None;
+                text = text ?? string.Empty;
+                if ((flags & TextFormatFlags.EndEllipsis) != 0 && graphics.MeasureString(text, font).Width > bounds.Width)
+                {
+                    // Characters are dropped from the end until the text and the ellipsis fit.
+                    int length = text.Length;
+                    while (length > 0 && graphics.MeasureString(text.Substring(0, length) + "\u2026", font).Width > bounds.Width)
+                    {
+                        length--;
+                    }
+                    text = text.Substring(0, length).TrimEnd() + "\u2026";
+                }
+                format.Alignment = (flags & TextFormatFlags.HorizontalCenter) != 0 ? StringAlignment.Center :
+                    (flags & TextFormatFlags.Right) != 0 ? StringAlignment.Far : StringAlignment.Near;
+                format.LineAlignment = (flags & TextFormatFlags.VerticalCenter) != 0 ? StringAlignment.Center :
+                    (flags & TextFormatFlags.Bottom) != 0 ? StringAlignment.Far : StringAlignment.Near;
+                graphics.DrawString(text, font, brush, bounds, format);
+            }
         }
     }
 }

@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
+using Telerik.Examples.WinControls.Common.Helpers;
 using Telerik.QuickStart.WinControls;
 using Telerik.WinControls.UI;
 
@@ -25,7 +26,7 @@ namespace Telerik.Examples.WinControls.Buttons.FirstLook
         private void Button_Click(object sender, EventArgs e)
         {
             this.clicks++;
-            this.radLabelClicks.Text = string.Format("Pressed {0} times", this.clicks);
+            this.radLabelClicks.Text = ExampleText.Presses(this.clicks);
         }
 
         private void InitializeComponent()
@@ -64,7 +65,7 @@ namespace Telerik.Examples.WinControls.Buttons.FirstLook
             // 
             this.radLabelClicks.Location = new System.Drawing.Point(40, 190);
             this.radLabelClicks.Name = "radLabelClicks";
-            this.radLabelClicks.Text = "Pressed 0 times";
+            this.radLabelClicks.Text = ExampleText.Presses(0);
             // 
             // Form1
             // 
