@@ -16,7 +16,7 @@ namespace Telerik.QuickStart.WinControls.Tests
 
                 RadListView sideList = app.Find<RadListView>("highlighedControlsListView");
                 Assert.Equal(new[] { "NEW", "HIGHLIGHTED" }, sideList.Groups.Select(g => g.Text));
-                Assert.Equal(new[] { "First Look", "Buttons" }, sideList.Items.Select(i => i.Text));
+                Assert.Equal(new[] { "First Look", "Launch Window", "Buttons", "Toggle Button States and Settings", "Theme Viewer" }, sideList.Items.Select(i => i.Text));
             }
         }
     }

@@ -1,7 +1,11 @@
 using System;
 using System.IO;
+using System.Drawing;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
+using Telerik.WinControls;
+using Telerik.WinControls.UI;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -19,6 +23,8 @@ namespace Telerik.QuickStart.WinControls.Tests
         public TestApp(string config = AnsweredConfig, bool show = true)
         {
             Utils.EntryAssembly = typeof(MainForm).Assembly;
+            // Each test starts with no navigation history.
+            typeof(ApplicationStatesManager).GetField("instance", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
             this.Home = Path.Combine(Path.GetTempPath(), "quickstart-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(Path.GetDirectoryName(this.ConfigFile));
             if (config != null)
@@ -68,6 +74,43 @@ namespace Telerik.QuickStart.WinControls.Tests
         public T Find<T>(string name) where T : Control
         {
             return Find<T>(this.Form, name);
+        }
+
+        /// <summary>
+        /// Raises the mouse events of a left click at the point, as a click by the user does.
+        /// </summary>
+        public static void MouseClick(Control control, Point point)
+        {
+            MouseEventArgs args = new MouseEventArgs(MouseButtons.Left, 1, point.X, point.Y, 0);
+            foreach (string name in new[] { "OnMouseDown", "OnMouseUp", "OnClick", "OnMouseClick" })
+            {
+                MethodInfo method = typeof(Control).GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic);
+                method.Invoke(control, new object[] { name == "OnClick" ? EventArgs.Empty : args });
+            }
+            DoEvents();
+        }
+
+        public static Point Center(RadElement element)
+        {
+            Rectangle bounds = element.Bounds;
+            return new Point(bounds.X + bounds.Width / 2, bounds.Y + bounds.Height / 2);
+        }
+
+        public static void ClickItem(RadListView list, string text)
+        {
+            list.Refresh();
+            MouseClick(list, Center(list.ListViewElement.ViewElement.Children.OfType<BaseListViewVisualItem>().First(v => v.Data.Text == text)));
+        }
+
+        public static ModernLiveTileElement Tile(RadPanorama panorama, string title)
+        {
+            return panorama.Groups.SelectMany(g => ((TileGroupElement)g).Items).OfType<ModernLiveTileElement>().First(t => t.ExampleTitle == title);
+        }
+
+        public static void ClickTile(RadPanorama panorama, string title)
+        {
+            panorama.Refresh();
+            MouseClick(panorama, Center(Tile(panorama, title)));
         }
 
         public void Dispose()

@@ -406,6 +406,7 @@ namespace Telerik.WinControls.UI
     public class RadListView : RadControl
     {
         private ListViewDataItem selectedItem;
+        private bool showGroups;
 
         public RadListView()
         {
@@ -441,7 +442,15 @@ namespace Telerik.WinControls.UI
 
         public Size GroupItemSize { get; set; }
 
-        public bool ShowGroups { get; set; }
+        public bool ShowGroups
+        {
+            get { return this.showGroups; }
+            set
+            {
+                this.showGroups = value;
+                this.Invalidate();
+            }
+        }
 
         public bool EnableGrouping { get; set; }
 
