@@ -90,6 +90,13 @@ namespace Telerik.QuickStart.WinControls.Tests
             DoEvents();
         }
 
+        public static void KeyDown(Control control, Keys keyData)
+        {
+            MethodInfo method = typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic);
+            method.Invoke(control, new object[] { new KeyEventArgs(keyData) });
+            DoEvents();
+        }
+
         public static Point Center(RadElement element)
         {
             Rectangle bounds = element.Bounds;

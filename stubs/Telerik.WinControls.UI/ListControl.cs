@@ -799,13 +799,9 @@ namespace Telerik.WinControls.UI
         {
             this.UpdateNullText();
             this.OnTextChanged(e);
-            if ((this.AutoCompleteMode & AutoCompleteMode.Suggest) == AutoCompleteMode.Suggest && this.textBox.Focused)
+            if ((this.AutoCompleteMode & AutoCompleteMode.Suggest) == AutoCompleteMode.Suggest)
             {
                 this.DropDownListElement.AutoCompleteSuggest.AutoComplete(this.textBox.Text);
-            }
-            else if (this.textBox.Text.Length == 0)
-            {
-                this.DropDownListElement.AutoCompleteSuggest.DropDownList.ClosePopup(RadPopupCloseReason.CloseCalled);
             }
         }
 
