@@ -126,7 +126,8 @@ namespace Telerik.QuickStart.WinControls
             get
             {
                 // A null or empty name falls back to the application theme. Setting the property
-                // always calls OnThemeChanged, even when the value has not changed.
+                // always calls OnThemeChanged and raises ExampleThemeChanged, even when the value has
+                // not changed.
                 if (string.IsNullOrEmpty(this.currentThemeName))
                 {
                     return Utils.QsfThemeName;
@@ -137,6 +138,7 @@ namespace Telerik.QuickStart.WinControls
             {
                 this.currentThemeName = value;
                 this.OnThemeChanged();
+                this.OnExampleThemeChanged();
             }
         }
 

@@ -19,6 +19,7 @@ namespace Telerik.QuickStart.WinControls.Tests
     internal sealed class TestApp : IDisposable
     {
         public const string AnsweredConfig = "<config><EnableAnalytics>No</EnableAnalytics><Theme>Light</Theme></config>";
+        public const string TrackingConfig = "<config><EnableAnalytics>Yes</EnableAnalytics><Theme>Light</Theme></config>";
 
         public TestApp(string config = AnsweredConfig, bool show = true)
         {
@@ -88,6 +89,46 @@ namespace Telerik.QuickStart.WinControls.Tests
                 method.Invoke(control, new object[] { name == "OnClick" ? EventArgs.Empty : args });
             }
             DoEvents();
+        }
+
+        /// <summary>
+        /// What the action writes to standard output, where the analytics stand-in writes.
+        /// </summary>
+        public static string Output(Action action)
+        {
+            TextWriter console = Console.Out;
+            StringWriter output = new StringWriter();
+            Console.SetOut(output);
+            try
+            {
+                action();
+            }
+            finally
+            {
+                Console.SetOut(console);
+            }
+            return output.ToString();
+        }
+
+        /// <summary>
+        /// Answers the next message box with the button of that text, from a timer, while the
+        /// box runs its modal loop.
+        /// </summary>
+        public static void AnswerMessageBox(string button)
+        {
+            Timer timer = new Timer();
+            timer.Interval = 200;
+            timer.Tick += (sender, e) =>
+            {
+                Form box = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal);
+                Button answer = box == null ? null : box.Controls.OfType<Button>().FirstOrDefault(b => b.Text.Replace("&", string.Empty) == button);
+                if (answer != null)
+                {
+                    timer.Dispose();
+                    answer.PerformClick();
+                }
+            };
+            timer.Start();
         }
 
         public static void KeyDown(Control control, Keys keyData)
