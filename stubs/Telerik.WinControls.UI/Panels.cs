@@ -408,6 +408,18 @@ namespace Telerik.WinControls.UI
                     this.owner.PanelContainer.Controls.Remove(value);
                 }
             }
+
+            public override void SetChildIndex(Control child, int newIndex)
+            {
+                if (this.Contains(child))
+                {
+                    base.SetChildIndex(child, newIndex);
+                }
+                else
+                {
+                    this.owner.PanelContainer.Controls.SetChildIndex(child, newIndex);
+                }
+            }
         }
     }
 

@@ -9,7 +9,7 @@ namespace Telerik.Examples.WinControls.DemoApps.HostedForm
     {
         protected override string GetExecutablePath()
         {
-            return "\\ExternalDemo.exe";
+            return System.IO.Path.DirectorySeparatorChar + "ExternalDemo.exe";
         }
     }
 }

@@ -17,7 +17,7 @@ namespace Telerik.Examples.WinControls.DemoApps.ProcessExample
 
         protected override string GetExecutablePath()
         {
-            return "\\ExternalDemo.exe";
+            return System.IO.Path.DirectorySeparatorChar + "ExternalDemo.exe";
         }
 
         private void InitializeComponent()
