@@ -1080,7 +1080,16 @@ namespace Telerik.QuickStart.WinControls
 
         private void ReleaseLabel_Click(object sender, EventArgs e)
         {
-            Process.Start(@"https://www.vendor.example/support/whats-new/winforms/release-history");
+            const string ReleaseHistoryAddress = @"https://www.vendor.example/support/whats-new/winforms/release-history";
+            try
+            {
+                Process.Start(ReleaseHistoryAddress);
+            }
+            catch (System.ComponentModel.Win32Exception)
+            {
+                // No program handles web addresses on this machine, so the address is shown instead.
+                RadMessageBox.Show(ReleaseHistoryAddress, "Release history");
+            }
         }
         #endregion
 
@@ -1109,6 +1118,7 @@ namespace Telerik.QuickStart.WinControls
             }
 
             this.HomeScreen.productImprovementPageLabel.Visible = true;
+            this.HomeScreen.productImprovementPageLabel.Click += this.buttonAnalytics_Click;
 
             bool? isAnalyticsEnabled = null;
             var configurationDirectory = ConfigPath;

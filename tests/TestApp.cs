@@ -111,24 +111,31 @@ namespace Telerik.QuickStart.WinControls.Tests
         }
 
         /// <summary>
-        /// Answers the next message box with the button of that text, from a timer, while the
-        /// box runs its modal loop.
+        /// Answers the next modal dialog of that type from a timer, while it runs its modal loop.
         /// </summary>
-        public static void AnswerMessageBox(string button)
+        public static void AnswerDialog<T>(Action<T> answer, Func<T, bool> match = null) where T : Form
         {
             Timer timer = new Timer();
             timer.Interval = 200;
             timer.Tick += (sender, e) =>
             {
-                Form box = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal);
-                Button answer = box == null ? null : box.Controls.OfType<Button>().FirstOrDefault(b => b.Text.Replace("&", string.Empty) == button);
-                if (answer != null)
+                T dialog = Application.OpenForms.OfType<T>().LastOrDefault(f => f.Visible && (match == null || match(f)));
+                if (dialog != null)
                 {
                     timer.Dispose();
-                    answer.PerformClick();
+                    answer(dialog);
                 }
             };
             timer.Start();
+        }
+
+        /// <summary>
+        /// Answers the next message box with the button of that text.
+        /// </summary>
+        public static void AnswerMessageBox(string button)
+        {
+            Func<Form, Button> find = box => box.Controls.OfType<Button>().FirstOrDefault(b => b.Text.Replace("&", string.Empty) == button);
+            AnswerDialog<Form>(box => find(box).PerformClick(), box => box.Modal && find(box) != null);
         }
 
         public static void KeyDown(Control control, Keys keyData)

@@ -104,7 +104,16 @@ namespace Telerik.QuickStart.WinControls.Analytics
 
         private void linkLabel1_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            System.Diagnostics.Process.Start("http://www.vendor.example/company/product-improvement-program");
+            const string ProgramAddress = "http://www.vendor.example/company/product-improvement-program";
+            try
+            {
+                System.Diagnostics.Process.Start(ProgramAddress);
+            }
+            catch (System.ComponentModel.Win32Exception)
+            {
+                // No program handles web addresses on this machine, so the address is shown instead.
+                RadMessageBox.Show(ProgramAddress, "Product improvement program");
+            }
         }
     }
 }
