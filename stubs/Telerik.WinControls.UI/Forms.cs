@@ -130,6 +130,23 @@ namespace Telerik.WinControls.UI
             }
         }
 
+        /// <summary>
+        /// Raises the DPI change while the form scales itself to the new factor.
+        /// </summary>
+        internal void ScaleToDpi(SizeF oldFactor, SizeF newFactor, Action raiseChanged)
+        {
+            this.IsPerformingScale = true;
+            try
+            {
+                raiseChanged();
+                this.Scale(new SizeF(newFactor.Width / oldFactor.Width, newFactor.Height / oldFactor.Height));
+            }
+            finally
+            {
+                this.IsPerformingScale = false;
+            }
+        }
+
         protected override void ScaleControl(SizeF factor, BoundsSpecified specified)
         {
             this.IsPerformingScale = true;

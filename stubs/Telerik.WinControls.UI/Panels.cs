@@ -140,9 +140,9 @@ namespace Telerik.WinControls.UI
         }
 
         /// <summary>
-        /// An auto-sized label docked to the top or bottom keeps its width and takes the height of
-        /// its wrapped text; otherwise it takes the size of its text. It sizes itself once it has a
-        /// window handle.
+        /// An auto-sized label takes the size of its text. Docked to the top or bottom it keeps its
+        /// width and takes the height of its wrapped text; docked to a side it keeps its height. It
+        /// sizes itself once it has a window handle.
         /// </summary>
         private void AdjustSize()
         {
@@ -151,11 +151,16 @@ namespace Telerik.WinControls.UI
                 return;
             }
             bool keepWidth = this.Dock == DockStyle.Top || this.Dock == DockStyle.Bottom;
+            bool keepHeight = this.Dock == DockStyle.Left || this.Dock == DockStyle.Right;
             int width = keepWidth ? this.Width : int.MaxValue;
             this.LabelElement.Measure(new SizeF(width - this.Padding.Horizontal, int.MaxValue));
             SizeF desired = this.LabelElement.DesiredSize;
-            Size size = new Size((int)Math.Ceiling(desired.Width) + this.Padding.Horizontal, (int)Math.Ceiling(desired.Height) + this.Padding.Vertical);
-            this.Size = keepWidth ? new Size(this.Width, size.Height) : size;
+            Size size = new Size(keepWidth ? this.Width : (int)Math.Ceiling(desired.Width) + this.Padding.Horizontal,
+                keepHeight ? this.Height : (int)Math.Ceiling(desired.Height) + this.Padding.Vertical);
+            if (size != this.Size)
+            {
+                this.Size = size;
+            }
         }
     }
 

@@ -33,20 +33,36 @@ namespace Telerik.WinControls
         public bool ApplyShapeToControl { get; set; }
 
         /// <summary>
-        /// The scale of the monitor the control is on, 1 at 96 DPI. Setting it raises
-        /// DpiScaleFactorChanged, as a move to a monitor of another DPI does.
+        /// The scale of the monitor the control is on, 1 at 96 DPI. Setting it acts as a move to a
+        /// monitor of another DPI: it raises DpiScaleFactorChanged, and a form scales itself by the
+        /// ratio of the new factor to the old one.
         /// </summary>
         public SizeF DpiScaleFactor
         {
             get { return this.dpiScaleFactor; }
             set
             {
-                if (this.dpiScaleFactor != value)
+                if (this.dpiScaleFactor == value)
                 {
-                    this.dpiScaleFactor = value;
-                    this.DpiScaleFactorChanged?.Invoke(this, EventArgs.Empty);
+                    return;
+                }
+                SizeF oldFactor = this.dpiScaleFactor;
+                this.dpiScaleFactor = value;
+                Telerik.WinControls.UI.RadForm form = this.tree.Control as Telerik.WinControls.UI.RadForm;
+                if (form != null)
+                {
+                    form.ScaleToDpi(oldFactor, value, this.OnDpiScaleFactorChanged);
+                }
+                else
+                {
+                    this.OnDpiScaleFactorChanged();
                 }
             }
+        }
+
+        private void OnDpiScaleFactorChanged()
+        {
+            this.DpiScaleFactorChanged?.Invoke(this, EventArgs.Empty);
         }
 
         internal static SizeF ReadScreenDpiFactor()
