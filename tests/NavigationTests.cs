@@ -23,6 +23,11 @@ namespace Telerik.QuickStart.WinControls.Tests
             using (TestApp app = new TestApp())
             {
                 RadListView sideList = app.Find<RadListView>("highlighedControlsListView");
+                sideList.Refresh();
+                SimpleListViewVisualItem longItem = sideList.ListViewElement.ViewElement.Children.OfType<SimpleListViewVisualItem>().Single(v => v.Data.Text.Length > 30);
+                Assert.True(longItem.AutoEllipsis);
+                Assert.Equal(longItem.Text, longItem.ScreenTip.MainTextLabel.Text);
+
                 TestApp.ClickItem(sideList, "First Look");
                 Assert.Equal(ApplicationStatus.Example, app.State.ApplicationStatus);
                 Assert.Equal("Buttons/FirstLook", app.State.ExampleInfo.ExampleTypeName);
