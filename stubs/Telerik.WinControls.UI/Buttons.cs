@@ -355,6 +355,7 @@ namespace Telerik.WinControls.UI
                 }
             }
             menu.Closed += (sender, args) => this.BeginInvoke(new Action(menu.Dispose));
+            this.FindForm().Activate();
             menu.Show(this, new Point(0, this.Height));
         }
 
