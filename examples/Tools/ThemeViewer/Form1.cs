@@ -32,7 +32,7 @@ namespace Telerik.Examples.WinControls.Tools.ThemeViewer
         {
             string themeName = this.radListThemes.SelectedItem.Text;
             this.radLabelPreview.Text = "Theme: " + themeName;
-            ThemeResolutionService.ApplyThemeToControlTree(this.radPanelPreview, themeName);
+            ThemeResolutionService.ApplyThemeToControlTree(this, themeName);
         }
 
         private void InitializeComponent()
@@ -54,7 +54,6 @@ namespace Telerik.Examples.WinControls.Tools.ThemeViewer
             // 
             // radPanelPreview
             // 
-            this.radPanelPreview.BackColor = System.Drawing.Color.Empty;
             this.radPanelPreview.Controls.Add(this.radLabelPreview);
             this.radPanelPreview.Controls.Add(this.radButtonPreview);
             this.radPanelPreview.Controls.Add(this.radToggleButtonPreview);
