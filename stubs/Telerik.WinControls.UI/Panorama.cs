@@ -268,15 +268,12 @@ namespace Telerik.WinControls.UI
                 }
             }
         }
-
-        protected override void ArrangeOverride(Rectangle content)
-        {
-            base.ArrangeOverride(content);
-        }
     }
 
     public class TileGroupElement : LightVisualElement
     {
+        private Dictionary<RadTileElement, Point> cells = new Dictionary<RadTileElement, Point>();
+
         protected override void InitializeFields()
         {
             base.InitializeFields();
@@ -304,7 +301,7 @@ namespace Telerik.WinControls.UI
         /// The cell of each tile: tiles with a position keep it, the others take the first free
         /// cells column by column.
         /// </summary>
-        internal Dictionary<RadTileElement, Point> PlaceTiles()
+        private Dictionary<RadTileElement, Point> PlaceTiles()
         {
             Dictionary<RadTileElement, Point> cells = new Dictionary<RadTileElement, Point>();
             HashSet<Point> taken = new HashSet<Point>();
@@ -348,8 +345,8 @@ namespace Telerik.WinControls.UI
 
         protected override SizeF MeasureOverride(SizeF availableSize)
         {
-            Dictionary<RadTileElement, Point> cells = this.PlaceTiles();
-            int columns = cells.Count == 0 ? 1 : cells.Max(pair => pair.Value.X + pair.Key.ColSpan);
+            this.cells = this.PlaceTiles();
+            int columns = this.cells.Count == 0 ? 1 : this.cells.Max(pair => pair.Value.X + pair.Key.ColSpan);
             int textWidth = TextRenderer.MeasureText(this.Text, this.Font).Width;
             return new SizeF(Math.Max(textWidth, columns * this.CellSize.Width), this.HeaderHeight + this.RowsCount * this.CellSize.Height);
         }
@@ -357,7 +354,8 @@ namespace Telerik.WinControls.UI
         protected override void ArrangeOverride(Rectangle content)
         {
             int header = this.HeaderHeight;
-            foreach (KeyValuePair<RadTileElement, Point> pair in this.PlaceTiles())
+            // The cells were placed by the measure that precedes every arrange.
+            foreach (KeyValuePair<RadTileElement, Point> pair in this.cells)
             {
                 RadTileElement tile = pair.Key;
                 Rectangle cell = new Rectangle(content.X + pair.Value.X * this.CellSize.Width, content.Y + header + pair.Value.Y * this.CellSize.Height,
@@ -391,6 +389,7 @@ namespace Telerik.WinControls.UI
             this.Groups = new RadItemOwnerCollection(this);
             this.Items = new RadItemOwnerCollection(this);
             this.ScrollBar = new RadScrollBarElement();
+            this.ScrollBar.Parent = this;
             this.ScrollBar.Maximum = 0;
             this.ScrollBar.LargeChange = 0;
             this.ScrollBarThickness = DefaultScrollBarThickness;
@@ -446,7 +445,6 @@ namespace Telerik.WinControls.UI
             base.PaintElement(graphics);
             if (this.ScrollBarThickness > 0)
             {
-                this.ScrollBar.Parent = this;
                 this.ScrollBar.Paint(graphics);
             }
             graphics.SetClip(this.TilesArea);
@@ -470,7 +468,6 @@ namespace Telerik.WinControls.UI
         protected override void CreateChildItems(RadElement parent)
         {
             this.PanoramaElement = new RadPanoramaElement();
-            this.PanoramaElement.ScrollBar.ValueChanged += (sender, e) => this.Invalidate();
             parent.Children.Add(this.PanoramaElement);
         }
 
