@@ -9,7 +9,7 @@ namespace Telerik.QuickStart.WinControls
     /// <summary>
     /// Checks an example's settings panel against the layout the example screen gives it: every
     /// control must lie inside the panel's width of 240 scaled pixels and must not overlap another
-    /// control.
+    /// control. A control's place is taken in the panel's content, with the scroll offset taken back.
     /// </summary>
     public static class ExampleSettingsPanelValidator
     {
@@ -27,7 +27,8 @@ namespace Telerik.QuickStart.WinControls
             for (int i = 0; i < controls.Count; i++)
             {
                 Control control = controls[i];
-                if (control.Left < 0 || control.Right > width)
+                int left = control.Left + settingsPanel.HorizontalScrollbar.Value;
+                if (left < 0 || left + control.Width > width)
                 {
                     errors.Add(string.Format("{0} does not fit in the panel's width of {1} pixels.", control.Name, width));
                 }

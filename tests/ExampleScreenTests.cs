@@ -34,6 +34,9 @@ namespace Telerik.QuickStart.WinControls.Tests
                 Assert.StartsWith("The three kinds of button side by side", description);
                 Assert.Contains("\nThe label counts every click.", description);
                 Assert.DoesNotContain("<", description);
+                app.Form.StatesManager.ChangeApplicationState(ApplicationStatus.Home);
+                Open(app, "Buttons/FirstLook");
+                Assert.Equal(TestApp.Find<RadLabel>(screen, "exampleDescriptionLabel").Height + 40, TestApp.Find<RadCollapsiblePanel>(screen, "descriptionCollapsiblePanel").Height);
 
                 Open(app, "GettingStarted/Overview");
                 Assert.Equal("Getting Started", TestApp.Find<RadLabel>(screen, "controlNameLabel").Text);
@@ -54,6 +57,8 @@ namespace Telerik.QuickStart.WinControls.Tests
                 Assert.Equal(2, screen.ExampleInstance.SettingsPanel.PanelContainer.Controls.Count);
                 Assert.Same(settings, screen.ExampleInstance.SettingsPanel.Parent);
                 Assert.Equal(pageView.ThemeName, screen.ExampleInstance.SettingsPanel.ThemeName);
+                pageView.SelectedPage = pageView.Pages[0];
+                Assert.True(TestApp.Find<RadScrollablePanel>(screen, "themesScrollablePanel").VerticalScrollbar.Visible);
 
                 Open(app, "Buttons/FirstLook");
                 Assert.Same(pageView.Pages[0], pageView.SelectedPage);

@@ -102,6 +102,7 @@ namespace Telerik.QuickStart.WinControls.Tests
             panel.Controls.Add(new Button { Name = "wide", Bounds = new Rectangle(10, 30, 231, 20) });
             panel.Controls.Add(new Button { Name = "under", Bounds = new Rectangle(0, 19, 20, 5) });
             panel.Controls.Add(new Button { Name = "left", Bounds = new Rectangle(-1, 60, 20, 20) });
+            panel.HorizontalScrollbar.Value = 20;
             StringWriter trace = new StringWriter();
             TextWriterTraceListener listener = new TextWriterTraceListener(trace);
             Trace.Listeners.Add(listener);

@@ -139,14 +139,21 @@ namespace Telerik.WinControls.UI
             this.AdjustSize();
         }
 
+        protected override void OnBindingContextChanged(EventArgs e)
+        {
+            base.OnBindingContextChanged(e);
+            this.AdjustSize();
+        }
+
         /// <summary>
         /// An auto-sized label takes the size of its text. Docked to the top or bottom it keeps its
         /// width and takes the height of its wrapped text; docked to a side it keeps its height. It
-        /// sizes itself once it has a window handle.
+        /// sizes itself once it has a window handle and lies on a form, and again when it comes
+        /// onto a form (a new binding context).
         /// </summary>
         private void AdjustSize()
         {
-            if (!this.AutoSize || this.LabelElement == null || this.Dock == DockStyle.Fill || !this.IsHandleCreated)
+            if (!this.AutoSize || this.LabelElement == null || this.Dock == DockStyle.Fill || !this.IsHandleCreated || this.FindForm() == null)
             {
                 return;
             }
@@ -277,9 +284,7 @@ namespace Telerik.WinControls.UI
 
             this.VerticalScrollbar.ValueChanged += this.Scrollbar_ValueChanged;
             this.HorizontalScrollbar.ValueChanged += this.Scrollbar_ValueChanged;
-            this.PanelContainer.ControlAdded += (sender, e) => this.UpdateScrollbars();
-            this.PanelContainer.ControlRemoved += (sender, e) => this.UpdateScrollbars();
-            this.PanelContainer.Resize += (sender, e) => this.UpdateScrollbars();
+            this.PanelContainer.Layout += (sender, e) => this.UpdateScrollbars();
             this.PanelContainer.MouseWheel += (sender, e) => this.ScrollByWheel(e.Delta);
             this.Padding = new Padding(1);
         }
@@ -319,7 +324,9 @@ namespace Telerik.WinControls.UI
         }
 
         /// <summary>
-        /// Shows a scroll bar when the undocked controls reach past the container.
+        /// Shows a scroll bar when the undocked controls reach past the container. It runs on each
+        /// layout of the container: a control added or removed, a child's size, place or
+        /// visibility changed, or the container resized.
         /// </summary>
         private void UpdateScrollbars()
         {
