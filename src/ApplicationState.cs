@@ -21,14 +21,17 @@ namespace Telerik.QuickStart.WinControls
         public object Tag { get; set; }
 
         /// <summary>
-        /// Two states are equal when they show the same screen with the same data.
+        /// Two states are equal when they show the same screen with the same data: the same
+        /// example or control by its ExampleTypeName, as each tile and list item carries its own
+        /// ExampleInfo, or else the same Tag.
         /// </summary>
         public virtual bool Equals(ApplicationState other)
         {
             return other != null &&
                 other.ApplicationStatus == this.ApplicationStatus &&
-                other.ExampleInfo == this.ExampleInfo &&
-                object.Equals(other.Tag, this.Tag);
+                (other.ExampleInfo == null || this.ExampleInfo == null
+                    ? object.Equals(other.Tag, this.Tag)
+                    : other.ExampleInfo.ExampleTypeName == this.ExampleInfo.ExampleTypeName);
         }
 
         protected virtual string GetText()

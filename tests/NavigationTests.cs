@@ -168,12 +168,16 @@ namespace Telerik.QuickStart.WinControls.Tests
             {
                 ApplicationStatesManager manager = app.Form.StatesManager;
                 manager.ChangeApplicationState(ApplicationStatus.AllControls);
+                manager.ChangeApplicationState(ApplicationStatus.Example, ExampleScreenTests.Example("Buttons/FirstLook"));
+                manager.ChangeApplicationState(ApplicationStatus.Example, ExampleScreenTests.Example("Buttons/FirstLook"));
                 manager.ChangeApplicationState(ApplicationStatus.Search, "button");
                 manager.ChangeApplicationState(ApplicationStatus.Search, "button");
                 manager.ChangeApplicationState(ApplicationStatus.Search, "theme");
 
                 manager.SetPreviousState();
                 Assert.Equal("button", app.State.Tag);
+                manager.SetPreviousState();
+                Assert.Equal("Buttons/FirstLook", app.State.ExampleInfo.ExampleTypeName);
                 manager.SetPreviousState();
                 Assert.Equal(ApplicationStatus.AllControls, app.State.ApplicationStatus);
                 while (app.State.ApplicationStatus != ApplicationStatus.Home)

@@ -62,6 +62,8 @@ namespace Telerik.QuickStart.WinControls.Tests
                 TestApp.KeyDown(textBox, Keys.Down);
                 TestApp.KeyDown(textBox, Keys.Return);
                 Assert.Equal("Buttons/RepeatButton", app.State.ExampleInfo.ExampleTypeName);
+                TestApp.KeyDown(textBox, Keys.Return);
+                Assert.Equal(string.Empty, app.State.Tag);
 
                 SearchBox(app).Text = "look";
                 TestApp.KeyDown(textBox, Keys.Return);

@@ -607,7 +607,8 @@ namespace Telerik.WinControls.UI
     /// <summary>
     /// Suggests the owner's items that match the typed text. On each change of the text it calls
     /// SyncItemsCore to copy the owner's items into its own drop-down list, keeps those that
-    /// DefaultFilter accepts and shows them under the owner.
+    /// DefaultFilter accepts and shows them under the owner. An emptied text drops the suggestions,
+    /// so none stays selected, and closes the list.
     /// </summary>
     public class AutoCompleteSuggestHelper
     {
@@ -635,6 +636,7 @@ namespace Telerik.WinControls.UI
             this.Filter = text ?? string.Empty;
             if (this.Filter.Length == 0)
             {
+                this.DropDownList.ListElement.Items.Clear();
                 this.DropDownList.ClosePopup(RadPopupCloseReason.CloseCalled);
                 return;
             }
