@@ -205,6 +205,13 @@ namespace Telerik.QuickStart.WinControls
         {
             RadToggleButton toggleButton = sender as RadToggleButton;
 
+            // The button flips its own state after Click, so a checked one is unchecked here to
+            // stay checked.
+            if (toggleButton != null && toggleButton.IsChecked)
+            {
+                toggleButton.IsChecked = false;
+            }
+
             // Any sender other than the categorized button is treated as the alphabetical one.
             // Only the other button is unchecked here.
             if (toggleButton == this.radToggleButtonCategorized)

@@ -72,6 +72,7 @@ namespace Telerik.QuickStart.WinControls
             {
                 System.IO.StreamReader reader = new System.IO.StreamReader(stream);
                 String innerHtml = reader.ReadToEnd();
+                reader.Close();
                 this.CssStyle = "margin:0;line-height: 19px; padding:30px 115px 0 30px;font-size: 13px; font-family: Arial;color:#017db1;background: #d1fcff url('" + this.GetBackgroundImage() + "') no-repeat; background-attachment:fixed;height:162px;overflow-y:auto;";
                 this.InnerHtml = innerHtml;
             }
@@ -93,7 +94,7 @@ namespace Telerik.QuickStart.WinControls
             {
                 targetSettings = (AnimatedPropertySetting[])targetControl.Tag;
                 targetSettings[0].Cancel(targetControl.RootElement, false);
-                targetSettings[0].Cancel(targetControl.RootElement, false);
+                targetSettings[1].Cancel(targetControl.RootElement, false);
             }
 
             // The control starts at 170% of its current size and shrinks to it.

@@ -885,11 +885,13 @@ namespace Telerik.QuickStart.WinControls
                 string cSharpOrVB = this.exampleInfo.ExampleTypeName;
 
                 // With no files, the key is the bare type name and its entry is dropped. The
-                // editor document is not replaced in this branch.
+                // editor then shows an empty document and no file name.
                 if (files.Length == 0)
                 {
                     currentCodeViewCacheString = cSharpOrVB;
                     codeViewerCache.Remove(currentCodeViewCacheString);
+                    this.sourceFilesDropDownButton.Text = "Current file";
+                    this.radSyntaxEditor1.Document = new TextDocument();
                 }
                 else
                 {

@@ -182,6 +182,12 @@ namespace Telerik.QuickStart.WinControls
                     }
                 }
 
+                // An example that is not in the list has no previous one either.
+                if (!found)
+                {
+                    previousExampleNode = null;
+                }
+
                 if (previousExampleNode != null)
                 {
                     previousExampleInfo = new ExampleInfo();
@@ -1120,6 +1126,7 @@ namespace Telerik.QuickStart.WinControls
                                 }
                             }
 
+                            image.Dispose();
                             item.Image = result;
                             break;
                         }

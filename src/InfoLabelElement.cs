@@ -19,7 +19,8 @@ namespace Telerik.QuickStart.WinControls
 
         /// <summary>
         /// The image element is added after the base children. The indent is applied to
-        /// Children[2], which depends on the base element creating exactly two children first.
+        /// Children[2], which depends on the base element creating exactly two children first,
+        /// and keeps that child's top margin.
         /// </summary>
         protected override void CreateChildElements()
         {
@@ -31,7 +32,7 @@ namespace Telerik.QuickStart.WinControls
             this.infoImageElement.StretchVertically = false;
             this.infoImageElement.ImageAlignment = ContentAlignment.TopLeft;
             this.Children.Add(this.infoImageElement);
-            this.Children[2].Margin = new System.Windows.Forms.Padding(40, 0, 0, 0);
+            this.Children[2].Margin = new System.Windows.Forms.Padding(40, this.Children[2].Margin.Top, 0, 0);
 
         }
         #endregion Overrides

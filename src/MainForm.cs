@@ -28,6 +28,7 @@ namespace Telerik.QuickStart.WinControls
         public static readonly Font MediumFont = new Font("Segoe UI", 12F);
         public static readonly Font NormalFont = new Font("Segoe UI", 10.5F);
         public static readonly Font SmallFont = new Font("Segoe UI", 9F);
+        private static readonly Font GroupHeaderFont = new Font("Segoe UI", 15f);
 
         public static readonly Font GlyphFont12 = new Font(ThemeResolutionService.GetCustomFont(ThemeResolutionService.WebComponentsIconsFontName), 12F);
         public static readonly Font GlyphFont18 = new Font(ThemeResolutionService.GetCustomFont(ThemeResolutionService.WebComponentsIconsFontName), 18F);
@@ -741,7 +742,7 @@ namespace Telerik.QuickStart.WinControls
             if (groupItem != null)
             {
                 groupItem.ToggleElement.Visibility = ElementVisibility.Hidden;
-                groupItem.Font = new Font("Segoe UI", 15f);
+                groupItem.Font = GroupHeaderFont;
 
                 return;
             }
@@ -905,7 +906,7 @@ namespace Telerik.QuickStart.WinControls
             }
 
             //Ensures that this key will be added if user has config file form previous version.
-            if (!theme.HasValue)
+            if (doc.GetElementsByTagName("Theme").Count == 0)
             {
                 try
                 {
@@ -1164,16 +1165,21 @@ namespace Telerik.QuickStart.WinControls
             }
 
             // The file is read again instead of reusing doc, so the decision below reflects
-            // whatever is on disk after the consent dialog has closed.
-            doc = this.GetXmlDocument(fullPath);
+            // whatever is on disk after the consent dialog has closed. A file that cannot be read
+            // leaves doc as read above, and a missing element leaves analytics off.
+            try
+            {
+                doc = this.GetXmlDocument(fullPath);
+            }
+            catch { }
             var isAnalyticsEnabledNode = doc.GetElementsByTagName("EnableAnalytics")[0];
-            if (isAnalyticsEnabledNode.InnerText == "Yes")
+            if (isAnalyticsEnabledNode?.InnerText == "Yes")
             {
                 // The monitor is created only here, before ApplicationStart and the theme calls in
                 // the constructor. Every tracking call in this form does nothing while it is null.
                 this.analyticsMonitor = new QSFAnalitycsMonitor();
             }
-            else if (isAnalyticsEnabledNode.InnerText == "No" && analyticsMonitor != null)
+            else if (isAnalyticsEnabledNode?.InnerText == "No" && analyticsMonitor != null)
             {
                 this.analyticsMonitor = null;
             }

@@ -107,6 +107,10 @@ namespace Telerik.QuickStart.WinControls
 				this.NavigateLeftButton.ButtonElement.ForeColor = this.buttonFadeForeColor;
 				this.NavigateRightButton.ButtonElement.ForeColor = this.buttonOriginalForeColor;
 			}
+			else
+			{
+				this.NavigateLeftButton.ButtonElement.ForeColor = this.buttonOriginalForeColor;
+			}
 
 			// Between the ends, both arrows are full colour.
 			if (scrollBar.Value > 0 && (scrollBar.Value + scrollBar.LargeChange) < scrollBar.Maximum)

@@ -96,13 +96,16 @@ namespace Telerik.QuickStart.WinControls
             if (item != null)
             {
                 // The suggestion item's Tag holds the source list item, and the source item's Tag
-                // holds the description. With no description, the second line keeps whatever it
-                // showed before.
+                // holds the description. With no description, the second line is emptied.
                 RadListDataItem t = (RadListDataItem)item.Data.Tag;
                 item.MainText = item.Data.Text;
                 if (t.Tag != null)
                 {
                     item.DescriptionText = t.Tag.ToString();
+                }
+                else
+                {
+                    item.DescriptionText = string.Empty;
                 }
             }
         }

@@ -128,7 +128,10 @@ namespace Telerik.QuickStart.WinControls
                     // Copying into a new Bitmap keeps the image usable after the using block
                     // disposes the stream; an image from Image.FromStream needs its stream left
                     // open.
-                    return new Bitmap(Image.FromStream(stream));
+                    using (Image image = Image.FromStream(stream))
+                    {
+                        return new Bitmap(image);
+                    }
                 }
             }
             return null;

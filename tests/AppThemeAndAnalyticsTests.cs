@@ -116,6 +116,20 @@ namespace Telerik.QuickStart.WinControls.Tests
                 Assert.Equal("No", Saved(app, "EnableAnalytics"));
                 Assert.Null(app.Form.AnalyticsMonitor);
             }
+
+            // When the answer cannot be saved, a message tells so and the program starts without
+            // analytics.
+            TestApp.AnswerDialog<AnalyticsDialog>(dialog =>
+            {
+                TestApp.Find<RadCheckBox>(dialog, "checkBoxAgree").IsChecked = true;
+                TestApp.AnswerMessageBox("OK");
+                dialog.Close();
+            });
+            using (TestApp app = new TestApp(null, configIsFolder: true))
+            {
+                Assert.Equal(ApplicationStatus.Home, app.State.ApplicationStatus);
+                Assert.Null(app.Form.AnalyticsMonitor);
+            }
         }
 
         [Fact]
@@ -150,8 +164,10 @@ namespace Telerik.QuickStart.WinControls.Tests
                     shown = true;
                     dialog.Close();
                 });
+                File.Delete(app.ConfigFile);
                 TestApp.MouseClick(app.Form.HomeScreen.productImprovementPageLabel, new System.Drawing.Point(3, 3));
                 Assert.True(shown);
+                Assert.Equal("No", Saved(app, "EnableAnalytics"));
             }
         }
 

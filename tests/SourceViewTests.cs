@@ -104,15 +104,15 @@ namespace Telerik.QuickStart.WinControls.Tests
         }
 
         [Fact]
-        public void AnExampleWithoutVbFilesKeepsTheEditorsDocument()
+        public void AnExampleWithoutVbFilesShowsAnEmptyDocument()
         {
             using (TestApp app = new TestApp())
             {
                 ExampleScreen screen = ExampleScreenTests.Open(app, "Buttons/CustomTheme");
                 TestApp.Find<RadToggleButton>(screen, "cSharpToggleButton").PerformClick();
-                object document = Editor(screen).Document;
                 TestApp.Find<RadToggleButton>(screen, "vbToggleButton").PerformClick();
-                Assert.Same(document, Editor(screen).Document);
+                Assert.Equal(string.Empty, Editor(screen).Document.CurrentSnapshot.GetText());
+                Assert.Equal("Current file", TestApp.Find<RadDropDownButton>(screen, "sourceFilesDropDownButton").Text);
                 Assert.Empty(TestApp.Find<RadDropDownButton>(screen, "sourceFilesDropDownButton").Items);
             }
         }

@@ -14,14 +14,15 @@ namespace Telerik.QuickStart.WinControls.Tests
 {
     /// <summary>
     /// Starts the program as Program does, in a temporary settings folder whose config.xml holds
-    /// the given text (none when null), and closes it at the end of the test.
+    /// the given text (none when null), and closes it at the end of the test. With configIsFolder,
+    /// a folder stands where config.xml belongs, so the file cannot be written, even by root.
     /// </summary>
     internal sealed class TestApp : IDisposable
     {
         public const string AnsweredConfig = "<config><EnableAnalytics>No</EnableAnalytics><Theme>Light</Theme></config>";
         public const string TrackingConfig = "<config><EnableAnalytics>Yes</EnableAnalytics><Theme>Light</Theme></config>";
 
-        public TestApp(string config = AnsweredConfig, bool show = true)
+        public TestApp(string config = AnsweredConfig, bool show = true, bool configIsFolder = false)
         {
             Utils.EntryAssembly = typeof(MainForm).Assembly;
             // Each test starts with no navigation history.
@@ -31,6 +32,10 @@ namespace Telerik.QuickStart.WinControls.Tests
             if (config != null)
             {
                 File.WriteAllText(this.ConfigFile, config);
+            }
+            if (configIsFolder)
+            {
+                Directory.CreateDirectory(this.ConfigFile);
             }
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(this.Home, ".config"));
 

@@ -81,14 +81,23 @@ namespace Telerik.QuickStart.WinControls.Analytics
         }
 
         /// <summary>
-        /// Expects config.xml to exist with an EnableAnalytics element; it creates neither. Only
-        /// the first such element is changed.
+        /// Creates config.xml or its EnableAnalytics element when either is missing. Only the first
+        /// such element is changed.
         /// </summary>
         private void SaveConfiguration()
         {
             XmlDocument xd = this.GetXmlDocument();
+            if (xd == null)
+            {
+                xd = new XmlDocument();
+                xd.AppendChild(xd.CreateElement("config"));
+            }
 
             var enabled = xd.GetElementsByTagName("EnableAnalytics")[0];
+            if (enabled == null)
+            {
+                enabled = xd.DocumentElement.AppendChild(xd.CreateElement("EnableAnalytics"));
+            }
 
             if (checkBoxAgree.IsChecked)
             {
@@ -99,7 +108,14 @@ namespace Telerik.QuickStart.WinControls.Analytics
                 enabled.InnerText = "No";
             }
 
-            xd.Save(ConfigFileName);
+            try
+            {
+                xd.Save(ConfigFileName);
+            }
+            catch (Exception ex) when (ex is IOException || ex is UnauthorizedAccessException)
+            {
+                RadMessageBox.Show(ex.Message, "The answer could not be saved");
+            }
         }
 
         private void linkLabel1_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
