@@ -143,7 +143,7 @@ namespace Telerik.QuickStart.WinControls
             Size pictureBoxSize = this.pictureBox.Size;
             // Centres the launch button over the preview, using the preview's final size. For
             // example, a 285x190 preview with a 207x50 button gives (39,70).
-            pictureBoxLaunchExampleLocation = new Point((pictureBoxSize.Width - this.pictureBoxLaunchExample.Size.Width) / 2, (pictureBox.Size.Height - this.pictureBoxLaunchExample.Size.Height) / 2);
+            pictureBoxLaunchExampleLocation = new Point(this.pictureBox.Left + (pictureBoxSize.Width - this.pictureBoxLaunchExample.Size.Width) / 2, this.pictureBox.Top + (pictureBox.Size.Height - this.pictureBoxLaunchExample.Size.Height) / 2);
             this.pictureBoxLaunchExample.Location = pictureBoxLaunchExampleLocation;
             this.pictureBoxLaunchExample.Size = this.pictureBoxLaunchExample.Image.Size;
         }
@@ -165,15 +165,16 @@ namespace Telerik.QuickStart.WinControls
 
             // These examples get the theme name through a string constructor. They skip the
             // formShow guard, so each click can open another window. If no string constructor
-            // exists, form keeps its previous value, or stays null.
+            // exists, the click does nothing.
             if ((type.BaseType.Name == "ExternalProcessForm" && splitNameSpace[namespaceLength - 3] == "DocumentsProcessing") ||
                 (splitNameSpace[namespaceLength - 3] == "Diagram" || splitNameSpace[namespaceLength - 3] == "LayoutControl"))
             {
                 ConstructorInfo constructor = type.GetConstructor(new Type[] { typeof(string) });
-                if (constructor != null)
+                if (constructor == null)
                 {
-                    this.form = Activator.CreateInstance(type, new object[] { this.CurrentThemeName }) as Form;
+                    return;
                 }
+                this.form = Activator.CreateInstance(type, new object[] { this.CurrentThemeName }) as Form;
             }
             else
             {

@@ -108,14 +108,15 @@ namespace Telerik.QuickStart.WinControls
             }
 
             // Diagram demos are found by the third-from-last name segment and get the theme
-            // through a string constructor. formShow does not block them, so every click opens
-            // another window.
+            // through a string constructor; without one the click does nothing. formShow does not
+            // block them, so every click opens another window.
             if (namespaces[namespacesLength - 3] == "Diagram")
             {                
-                if (exampleMainForm.GetConstructor(new System.Type[] { typeof(string) }) != null)
+                if (exampleMainForm.GetConstructor(new System.Type[] { typeof(string) }) == null)
                 {
-                    this.form = Activator.CreateInstance(exampleMainForm, new object[] { this.CurrentThemeName }) as System.Windows.Forms.Form;
-                }                
+                    return;
+                }
+                this.form = Activator.CreateInstance(exampleMainForm, new object[] { this.CurrentThemeName }) as System.Windows.Forms.Form;
             }
             else
             {

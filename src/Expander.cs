@@ -200,9 +200,8 @@ namespace Telerik.QuickStart.WinControls
             this.slidingColumn.ResetValue(RadElement.PositionOffsetProperty, ValueResetFlags.All);
             if (this.Orientation == ExpanderOrientation.Left)
             {
-                // Both branches read BoundingRectangle.Width after the offset is reset, so the
-                // values match the column's current layout.
-                this.slidingColumn.PositionOffset = new SizeF(this.slidingColumn.BoundingRectangle.Width, 0);
+                // Both orientations end at no offset, as the expanding animation does.
+                this.slidingColumn.PositionOffset = SizeF.Empty;
             }
             else
             {

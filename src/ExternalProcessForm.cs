@@ -159,7 +159,7 @@ namespace Telerik.QuickStart.WinControls
 
         /// <summary>
         /// True only when the integer Release value under the NDP v4 Full key is at least
-        /// MinNetFrameworkRelease. A missing or non-numeric value gives false. An empty machine
+        /// MinNetFrameworkRelease. A missing key or value, or a non-numeric one, gives false. An empty machine
         /// name opens the local registry.
         /// </summary>
         private bool IsTargetFrameworkSupported()
@@ -167,7 +167,7 @@ namespace Telerik.QuickStart.WinControls
             using (RegistryKey hklm = Microsoft.Win32.RegistryKey.OpenRemoteBaseKey(Microsoft.Win32.RegistryHive.LocalMachine, ""))
             using (RegistryKey ndpKey = hklm.OpenSubKey(NetFrameworkKeyName))
             {
-                object releaseValue = ndpKey.GetValue(NetFrameworkValueName);
+                object releaseValue = ndpKey?.GetValue(NetFrameworkValueName);
                 if (releaseValue == null)
                 {
                     return false;

@@ -33,8 +33,9 @@ namespace Telerik.QuickStart.WinControls
 		protected override void OnPaint(System.Windows.Forms.PaintEventArgs e)
 		{
 			Rectangle clientRect = this.ClientRectangle;
-			// Painting is skipped when either side is under 4 pixels.
-			if (clientRect.Width < 4 || clientRect.Height < 4) 
+			// Painting is skipped when the height is under 4 pixels or the width under 12, where the
+			// fill or its left shade would have no width.
+			if (clientRect.Width < 12 || clientRect.Height < 4) 
 				return;
 
 			DrawLeftRightBorder(e.Graphics, clientRect);
@@ -66,6 +67,7 @@ namespace Telerik.QuickStart.WinControls
 
 			Brush brush = new LinearGradientBrush(new Point(borderRect.Left, 0), new Point(borderRect.Right, 0), colors[6], colors[7]);			
 			graphics.FillRectangle(brush, borderRect);
+			brush.Dispose();
 			
 			// The top half gets an extra vertical fade from opaque to transparent green. The same
 			// brush is reused for the right border because its gradient only varies with y.
@@ -81,6 +83,8 @@ namespace Telerik.QuickStart.WinControls
 			
 			borderRect.Height >>= 1;
 			graphics.FillRectangle(internalBrush, borderRect);
+			brush.Dispose();
+			internalBrush.Dispose();
 		}
 	
 		private void DrawCustomFill(Graphics graphics, Rectangle fullRect)

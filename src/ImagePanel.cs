@@ -77,6 +77,7 @@ namespace Telerik.QuickStart.WinControls
             {
                 base.OnPaintBackground(e);
             }
+            base.OnPaint(e);
         }
 
         /// <summary>
@@ -180,11 +181,11 @@ namespace Telerik.QuickStart.WinControls
                         {
                             // Centering only happens along an axis where bounds is larger than the
                             // image, so an oversized image stays at the bounds' origin.
-                            result.X = (size.Width - result.Width) / 2;
+                            result.X = bounds.X + (size.Width - result.Width) / 2;
                         }
                         if (size.Height > result.Height)
                         {
-                            result.Y = (size.Height - result.Height) / 2;
+                            result.Y = bounds.Y + (size.Height - result.Height) / 2;
                         }
                         break;
                     case ImageLayout.Stretch:
@@ -205,9 +206,9 @@ namespace Telerik.QuickStart.WinControls
                                 result.Height = (int)((float)size2.Height * num + 0.5f);
                                 if (bounds.Y >= 0)
                                 {
-                                    // The centring offset is relative to bounds and replaces
-                                    // bounds.Y, and it is skipped when bounds starts above zero.
-                                    result.Y = (bounds.Height - result.Height) / 2;
+                                    // The centring offset is added to bounds.Y, and it is
+                                    // skipped when bounds starts above zero.
+                                    result.Y = bounds.Y + (bounds.Height - result.Height) / 2;
                                 }
                             }
                             else
@@ -216,7 +217,7 @@ namespace Telerik.QuickStart.WinControls
                                 result.Width = (int)((float)size2.Width * num2 + 0.5f);
                                 if (bounds.X >= 0)
                                 {
-                                    result.X = (bounds.Width - result.Width) / 2;
+                                    result.X = bounds.X + (bounds.Width - result.Width) / 2;
                                 }
                             }
                             break;
@@ -268,12 +269,12 @@ namespace Telerik.QuickStart.WinControls
                     wparam = HTRIGHT;
                     if (e.Y < 7)
                     {
-                        Cursor.Current = Cursors.SizeNWSE;
+                        Cursor.Current = Cursors.SizeNESW;
                         wparam = HTTOPRIGHT;
                     }
                     if (e.Y > this.Size.Height - 7)
                     {
-                        Cursor.Current = Cursors.SizeNESW;
+                        Cursor.Current = Cursors.SizeNWSE;
                         wparam = HTBOTTOMRIGHT;
                     }
                 }
@@ -303,12 +304,12 @@ namespace Telerik.QuickStart.WinControls
                     wparam = HTTOP;
                     if (e.X < 7)
                     {
-                        Cursor.Current = Cursors.SizeNESW;
+                        Cursor.Current = Cursors.SizeNWSE;
                         wparam = HTTOPLEFT;
                     }
                     if (e.X > this.Size.Width - 7)
                     {
-                        Cursor.Current = Cursors.SizeNWSE;
+                        Cursor.Current = Cursors.SizeNESW;
                         wparam = HTTOPRIGHT;
                     }
                 }

@@ -38,8 +38,9 @@ namespace Telerik.QuickStart.WinControls
 				return base.ArrangeOverride( finalSize );
 			}
 
-			// For a final height of 200, the thumb is placed at Y = (200 - 55) / 2 = 72.5.
-			SizeF size = new SizeF( finalSize.Width, 55 );
+			// The thumb gets the height it was measured with. For a final height of 200 and the
+			// default 55, it is placed at Y = (200 - 55) / 2 = 72.5.
+			SizeF size = new SizeF( finalSize.Width, this.Children[ 0 ].MinSize.Height != 0 ? this.Children[ 0 ].MinSize.Height : 55 );
 			this.Children[ 0 ].Arrange( new RectangleF( 0, ( finalSize.Height - size.Height ) / 2, size.Width, size.Height ) );
 
 			return finalSize;

@@ -91,6 +91,10 @@ namespace Telerik.QuickStart.WinControls
         #region Methods
         protected override void OnPaint(PaintEventArgs e)
         {
+            // Base painting runs first, so the caption and line are drawn over what RadPanel
+            // paints.
+            base.OnPaint(e);
+
             using (SolidBrush foreBrush = new SolidBrush(ForeColor))
             {
                 // The caption box starts 10 px in but spans the full Width, so long text can run
@@ -102,12 +106,8 @@ namespace Telerik.QuickStart.WinControls
             {
                 // Width and Height are passed as the end point, not as a size, so the default
                 // bounds draw a horizontal line from (10,30) to (Width-10,30).
-                e.Graphics.DrawLine(borderPen, lineBounds.X, lineBounds.Y, lineBounds.Width, lineBounds.Height);
+                e.Graphics.DrawLine(borderPen, this.LineBounds.X, this.LineBounds.Y, this.LineBounds.Width, this.LineBounds.Height);
             }
-
-            // Base painting runs after the custom drawing, so anything RadPanel paints can cover
-            // the caption and line.
-            base.OnPaint(e);
         }
 
         protected override void Dispose(bool disposing)

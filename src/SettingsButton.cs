@@ -18,11 +18,11 @@ namespace Telerik.QuickStart.WinControls
     internal class SettingsButton : LightVisualElement
     {
         /// <summary>
-        /// The owner type passed here is ChevronButton, not SettingsButton. The default is true, so
-        /// a new button starts selected.
+        /// The owner type passed here is ChevronButton, not SettingsButton. The default is false, so
+        /// a new button starts unselected.
         /// </summary>
         public static RadProperty IsSelectedProperty = RadProperty.Register(
-                    "Selected", typeof(bool), typeof(ChevronButton), new RadElementPropertyMetadata(true));
+                    "Selected", typeof(bool), typeof(ChevronButton), new RadElementPropertyMetadata(false));
 
         /// <summary>
         /// Registration happens once per type. Without it, themes never see the Selected state.

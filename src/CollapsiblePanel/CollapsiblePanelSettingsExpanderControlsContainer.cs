@@ -42,9 +42,9 @@ namespace Telerik.QuickStart.WinControls.CollapsiblePanel
 
             Bitmap currentImage = null;
 
-            // A disposed front panel becomes null here and would fail on its Name; a missing cache
-            // entry falls to the width branches.
-            if (this.Width == 0 && this.panelsImagesCache.ContainsKey(currentPanel.Name))
+            // A disposed or missing front panel, or a missing cache entry, falls to the width
+            // branches.
+            if (this.Width == 0 && currentPanel != null && this.panelsImagesCache.ContainsKey(currentPanel.Name))
             {
                 currentImage = this.panelsImagesCache[currentPanel.Name];
             }
@@ -55,6 +55,7 @@ namespace Telerik.QuickStart.WinControls.CollapsiblePanel
             else
             {
                 this.Width = this.DefaultSize.Width;
+                currentImage = new Bitmap(this.Width, this.Height);
             }
 
             // Both panels are re-snapshotted whenever they have a real size, so the cache follows
@@ -85,8 +86,6 @@ namespace Telerik.QuickStart.WinControls.CollapsiblePanel
             }
             else
             {
-                // currentImage is null here if the width was 0, because only the size was reset
-                // above.
                 panelToUse.DrawToBitmap(currentImage, new Rectangle(Point.Empty, this.Size));
             }
 
