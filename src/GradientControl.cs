@@ -158,7 +158,7 @@ namespace Telerik.QuickStart.WinControls
 			// The brush rectangle is widened one pixel to the left of the path.
 			rect.X -= 1;
 			rect.Width += 1; //to engulf the round corner;
-			Brush brush = new LinearGradientBrush(rect, colors[4], colors[5], (float)0.0);
+			Brush brush = new LinearGradientBrush(rect, colors[4], colors[5], 0f);
 			graphics.FillPath(brush, path);
 		} 
 
@@ -187,7 +187,7 @@ namespace Telerik.QuickStart.WinControls
 				path.CloseFigure();
 			}
 
-			LinearGradientBrush brush = new LinearGradientBrush(rect, colors[3], colors[4], (float)0.0);
+			LinearGradientBrush brush = new LinearGradientBrush(rect, colors[3], colors[4], 0f);
 			graphics.FillPath(brush, path);
 		}
 

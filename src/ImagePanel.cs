@@ -98,7 +98,7 @@ namespace Telerik.QuickStart.WinControls
                     if (scrollOffset != Point.Empty)
                     {
                         Matrix transform = textureBrush.Transform;
-                        transform.Translate((float)scrollOffset.X, (float)scrollOffset.Y);
+                        transform.Translate(scrollOffset.X, scrollOffset.Y);
                         textureBrush.Transform = transform;
                     }
                     g.FillRectangle(textureBrush, clipRect);
@@ -135,18 +135,18 @@ namespace Telerik.QuickStart.WinControls
                     // None places the image relative to the clip area's origin and takes pixels
                     // from the image's top-left corner.
                     destRect.Offset(clipRect.Location);
-                    Rectangle destRect2 = destRect;
-                    destRect2.Intersect(clipRect);
-                    Rectangle srcRect = new Rectangle(Point.Empty, destRect2.Size);
-                    g.DrawImage(backgroundImage, destRect2, srcRect.X, srcRect.Y, srcRect.Width, srcRect.Height, GraphicsUnit.Pixel);
+                    Rectangle clippedDestRect = destRect;
+                    clippedDestRect.Intersect(clipRect);
+                    Rectangle srcRect = new Rectangle(Point.Empty, clippedDestRect.Size);
+                    g.DrawImage(backgroundImage, clippedDestRect, srcRect.X, srcRect.Y, srcRect.Width, srcRect.Height, GraphicsUnit.Pixel);
                     return;
                 }
-                Rectangle destRect3 = destRect;
-                destRect3.Intersect(clipRect);
+                Rectangle visibleDestRect = destRect;
+                visibleDestRect.Intersect(clipRect);
                 // The source offset equals how far the clip cut into the target. Example: a target
                 // at x=10 clipped from x=25 takes source pixels starting at x=15.
-                Rectangle srcRect2 = new Rectangle(new Point(destRect3.X - destRect.X, destRect3.Y - destRect.Y), destRect3.Size);
-                g.DrawImage(backgroundImage, destRect3, srcRect2.X, srcRect2.Y, srcRect2.Width, srcRect2.Height, GraphicsUnit.Pixel);
+                Rectangle visibleSrcRect = new Rectangle(new Point(visibleDestRect.X - destRect.X, visibleDestRect.Y - destRect.Y), visibleDestRect.Size);
+                g.DrawImage(backgroundImage, visibleDestRect, visibleSrcRect.X, visibleSrcRect.Y, visibleSrcRect.Width, visibleSrcRect.Height, GraphicsUnit.Pixel);
                 return;
             }
             else
@@ -193,17 +193,17 @@ namespace Telerik.QuickStart.WinControls
                         break;
                     case ImageLayout.Zoom:
                         {
-                            Size size2 = backgroundImage.Size;
+                            Size imageSize = backgroundImage.Size;
                             // Zoom uses the smaller scale factor so the whole image fits with its
                             // aspect ratio kept. Example: a 200x100 image in 100x100 gives factors
                             // 0.5 and 1, so the result is 100x50 at y=25.
-                            float num = (float)bounds.Width / (float)size2.Width;
-                            float num2 = (float)bounds.Height / (float)size2.Height;
-                            if (num < num2)
+                            float widthScale = (float)bounds.Width / imageSize.Width;
+                            float heightScale = (float)bounds.Height / imageSize.Height;
+                            if (widthScale < heightScale)
                             {
                                 result.Width = bounds.Width;
                                 // Adding 0.5 before truncating rounds to the nearest pixel.
-                                result.Height = (int)((float)size2.Height * num + 0.5f);
+                                result.Height = (int)(imageSize.Height * widthScale + 0.5f);
                                 if (bounds.Y >= 0)
                                 {
                                     // The centring offset is added to bounds.Y, and it is
@@ -214,7 +214,7 @@ namespace Telerik.QuickStart.WinControls
                             else
                             {
                                 result.Height = bounds.Height;
-                                result.Width = (int)((float)size2.Width * num2 + 0.5f);
+                                result.Width = (int)(imageSize.Width * heightScale + 0.5f);
                                 if (bounds.X >= 0)
                                 {
                                     result.X = bounds.X + (bounds.Width - result.Width) / 2;
