@@ -43,16 +43,16 @@ namespace Telerik.QuickStart.WinControls
         {
             // Hovering animates toward a translucent, lighter base colour. Leaving animates both
             // colours back to fully transparent.
-            AnimatedPropertySetting backSetting = new AnimatedPropertySetting(FillPrimitive.BackColor2Property, Color.FromArgb(70, ControlPaint.Light(this.baseColor)), 10, 40);
-            AnimatedPropertySetting back4Setting = new AnimatedPropertySetting(RadElement.BackColorProperty, Color.FromArgb(0, this.baseColor), 10, 40);
+            AnimatedPropertySetting backColor2Setting = new AnimatedPropertySetting(FillPrimitive.BackColor2Property, Color.FromArgb(70, ControlPaint.Light(this.baseColor)), 10, 40);
+            AnimatedPropertySetting backColorSetting = new AnimatedPropertySetting(RadElement.BackColorProperty, Color.FromArgb(0, this.baseColor), 10, 40);
 
             if ((bool)e.NewValue == false)
             {
-                backSetting.EndValue = Color.FromArgb(0, baseColor);
-                back4Setting.EndValue = Color.FromArgb(0, baseColor);
+                backColor2Setting.EndValue = Color.FromArgb(0, baseColor);
+                backColorSetting.EndValue = Color.FromArgb(0, baseColor);
             }
-            backSetting.ApplyValue(element);
-            back4Setting.ApplyValue(element);            
+            backColor2Setting.ApplyValue(element);
+            backColorSetting.ApplyValue(element);            
         }
     }
 

@@ -501,10 +501,10 @@ namespace Telerik.QuickStart.WinControls
 
         protected virtual void StartWaiting()
         {
-            var frm = Application.OpenForms.OfType<MainForm>();
-            if (frm != null && frm.Count() > 0)
+            var mainForms = Application.OpenForms.OfType<MainForm>();
+            if (mainForms != null && mainForms.Count() > 0)
             {
-                var mainForm = frm.FirstOrDefault();
+                var mainForm = mainForms.FirstOrDefault();
                 // The handler is attached before Show so that it can fill in the overlay form as
                 // it loads. It is detached again in StopWaiting and in UnwireEvents.
                 BaseSplashManager.FormLoad += this.RadOverlayManager_FormLoad;

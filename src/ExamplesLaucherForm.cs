@@ -105,11 +105,10 @@ namespace Telerik.QuickStart.WinControls
             // The namespace segments after the first three, excluding the type name, form the
             // example's folder. For example, A.B.C.Grid.Filtering.LaunchForm gives Grid\Filtering.
             string[] fullNameSplit = this.GetType().FullName.Split('.');
-            int fullNameSplitLength = fullNameSplit.Length;
 
             // With exactly three segments the loop below runs zero times, and the image is looked
             // up in the working folder itself.
-            if (fullNameSplitLength < 3)
+            if (fullNameSplit.Length < 3)
             {
                 return;
             }
@@ -139,12 +138,10 @@ namespace Telerik.QuickStart.WinControls
         protected override void OnLoad(EventArgs e)
         {
             base.OnLoad(e);
-            Point pictureBoxLaunchExampleLocation;
             Size pictureBoxSize = this.pictureBox.Size;
             // Centres the launch button over the preview, using the preview's final size. For
             // example, a 285x190 preview with a 207x50 button gives (39,70).
-            pictureBoxLaunchExampleLocation = new Point(this.pictureBox.Left + (pictureBoxSize.Width - this.pictureBoxLaunchExample.Size.Width) / 2, this.pictureBox.Top + (pictureBox.Size.Height - this.pictureBoxLaunchExample.Size.Height) / 2);
-            this.pictureBoxLaunchExample.Location = pictureBoxLaunchExampleLocation;
+            this.pictureBoxLaunchExample.Location = new Point(this.pictureBox.Left + (pictureBoxSize.Width - this.pictureBoxLaunchExample.Size.Width) / 2, this.pictureBox.Top + (pictureBox.Size.Height - this.pictureBoxLaunchExample.Size.Height) / 2);
             this.pictureBoxLaunchExample.Size = this.pictureBoxLaunchExample.Image.Size;
         }
 
@@ -156,8 +153,8 @@ namespace Telerik.QuickStart.WinControls
             Type type = null;
             // The example form must share this type's full name, with LaunchForm replaced by
             // Form1. If no such type exists, the click does nothing.
-            string tempString = this.GetType().FullName.Replace("LaunchForm", "Form1");
-            type = Utils.EntryAssembly.GetType(tempString);
+            string exampleFormTypeName = this.GetType().FullName.Replace("LaunchForm", "Form1");
+            type = Utils.EntryAssembly.GetType(exampleFormTypeName);
             if (type == null)
             {
                 return;

@@ -211,19 +211,19 @@ namespace Telerik.QuickStart.WinControls
                     form.TopLevel = false;
                     form.Location = System.Drawing.Point.Empty;
                     MainForm mainForm = ApplicationStatesManager.Instance.MainForm;
-                    int settingsCollapsedWidth;
+                    int settingsWidth;
 
                     // E.g. with a 1600-pixel-wide example screen and 300 subtracted for the
                     // settings panel, the host becomes 1300 wide.
                     if (mainForm.ExampleScreen.IsNavigationExpanded)
                     {
-                        settingsCollapsedWidth = mainForm.ExampleScreen.GetSettingsCollapsedWidth(mainForm);
+                        settingsWidth = mainForm.ExampleScreen.GetSettingsCollapsedWidth(mainForm);
                     }
                     else
                     {
-                        settingsCollapsedWidth = mainForm.ExampleScreen.GetSettingsExpandedWidth(mainForm);
+                        settingsWidth = mainForm.ExampleScreen.GetSettingsExpandedWidth(mainForm);
                     }
-                    this.Width = mainForm.ExampleScreen.Size.Width - settingsCollapsedWidth;
+                    this.Width = mainForm.ExampleScreen.Size.Width - settingsWidth;
                     this.Height = mainForm.ExampleScreen.Height;
                     this.Controls.Add(form);
                     form.Show();
@@ -243,10 +243,10 @@ namespace Telerik.QuickStart.WinControls
                     // that factor is 1 by 1.
                     if (TelerikHelper.IsWindows8OrLower)
                     {
-                        RadControl radex = this.Parent as RadControl;
-                        if (radex !=null && radex.RootElement.DpiScaleFactor != new System.Drawing.SizeF(1f, 1f))
+                        RadControl parentControl = this.Parent as RadControl;
+                        if (parentControl !=null && parentControl.RootElement.DpiScaleFactor != new System.Drawing.SizeF(1f, 1f))
                         {
-                            form.Scale(radex.RootElement.DpiScaleFactor);
+                            form.Scale(parentControl.RootElement.DpiScaleFactor);
                         }
                     }
 

@@ -118,13 +118,13 @@ namespace Telerik.QuickStart.WinControls
                                        excutablePath;
                     if (File.Exists(fullpath))
                     {
-                        ProcessStartInfo nmStartInfo = new ProcessStartInfo(fullpath);
+                        ProcessStartInfo startInfo = new ProcessStartInfo(fullpath);
                         // Set explicitly because ProcessStartInfo defaults to shell execute on
                         // .NET Framework.
-                        nmStartInfo.UseShellExecute = false;
-                        nmStartInfo.WorkingDirectory = Path.GetDirectoryName(fullpath);
-                        nmStartInfo.Arguments = this.GetExternalProcessArguments(excutablePath);
-                        this.activeProcess = Process.Start(nmStartInfo);
+                        startInfo.UseShellExecute = false;
+                        startInfo.WorkingDirectory = Path.GetDirectoryName(fullpath);
+                        startInfo.Arguments = this.GetExternalProcessArguments(excutablePath);
+                        this.activeProcess = Process.Start(startInfo);
                         this.Close();
                         return;
                     }

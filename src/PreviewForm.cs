@@ -84,7 +84,7 @@ namespace Telerik.QuickStart.WinControls
         /// Wired to the picture's Click. It shows the node's cached example form, so repeated
         /// clicks show the same instance until that form is disposed.
         /// </summary>
-        private void radButton1_Click( object sender, EventArgs e )
+        private void pictureBox1_Click( object sender, EventArgs e )
         {
             if( this.exampleNode != null )
             {
@@ -132,7 +132,7 @@ namespace Telerik.QuickStart.WinControls
             this.pictureBox1.SizeMode = System.Windows.Forms.PictureBoxSizeMode.CenterImage;
             this.pictureBox1.TabIndex = 1;
             this.pictureBox1.TabStop = false;
-            this.pictureBox1.Click += new System.EventHandler( this.radButton1_Click );
+            this.pictureBox1.Click += new System.EventHandler( this.pictureBox1_Click );
             // 
             // PreviewForm
             // 

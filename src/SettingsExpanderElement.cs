@@ -109,13 +109,13 @@ namespace Telerik.QuickStart.WinControls
             DockLayoutPanel parent = ((DockLayoutPanel)this.slidingColumn.Parent);
             parent.Children.Remove(this.slidingColumn);
 
-            RadControl c = new RadControl();
-            c.RootElement.Children.Add(this.slidingColumn);
+            RadControl slidingColumnControl = new RadControl();
+            slidingColumnControl.RootElement.Children.Add(this.slidingColumn);
 
-            RadHostItem h = new RadHostItem(c);
-            parent.Children.Add(h);
+            RadHostItem slidingColumnHost = new RadHostItem(slidingColumnControl);
+            parent.Children.Add(slidingColumnHost);
 
-            DockLayoutPanel.SetDock(h, Dock.Left);
+            DockLayoutPanel.SetDock(slidingColumnHost, Dock.Left);
         }
 
         /// <summary>

@@ -33,10 +33,10 @@ namespace Telerik.QuickStart.WinControls.CollapsiblePanel
                 {
                     // A collapsed options button is taken to mean the settings view is hidden, so
                     // themes is used as the front panel.
-                    bool isSettingsPanelVisible =
+                    bool isOptionsButtonCollapsed =
                         (((this.ElementTree.Control as RadCollapsiblePanel).CollapsiblePanelElement.HeaderElement as CollapsiblePanelSettingsExpanderHeaderElement).OptionsButton.Visibility ==  ElementVisibility.Collapsed);
 
-                    if (isSettingsPanelVisible)
+                    if (isOptionsButtonCollapsed)
                     {
                         this.frontPanel = this.ThemesPanel;
                     }
@@ -148,14 +148,14 @@ namespace Telerik.QuickStart.WinControls.CollapsiblePanel
         /// </summary>
         private void ThemesButton_ToggleStateChanged(object sender, StateChangedEventArgs args)
         {
-            RadToggleButtonElement optionsBtn = (RadToggleButtonElement)sender;
-            if (optionsBtn.ToggleState == ToggleState.Off)
+            RadToggleButtonElement themesBtn = (RadToggleButtonElement)sender;
+            if (themesBtn.ToggleState == ToggleState.Off)
             {
-                optionsBtn.ImagePrimitive.Image = null;
+                themesBtn.ImagePrimitive.Image = null;
             }
-            if (optionsBtn.ToggleState == ToggleState.On)
+            if (themesBtn.ToggleState == ToggleState.On)
             {
-                optionsBtn.ImagePrimitive.Image = Properties.Resources.active_tab_arrow_right;
+                themesBtn.ImagePrimitive.Image = Properties.Resources.active_tab_arrow_right;
                 CollapsiblePanelSettingsExpanderHeaderElement element =
                     ((this.ElementTree.Control as RadCollapsiblePanel).CollapsiblePanelElement.HeaderElement as CollapsiblePanelSettingsExpanderHeaderElement);
                 element.OptionsButton.ToggleState = ToggleState.Off;

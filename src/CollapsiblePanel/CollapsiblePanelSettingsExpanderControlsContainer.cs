@@ -78,7 +78,7 @@ namespace Telerik.QuickStart.WinControls.CollapsiblePanel
 
             // With no usable front panel the container draws itself; a cached image under that
             // name takes precedence.
-            Control panelToUse = currentPanel == null ? this as Control : currentPanel;
+            Control panelToUse = currentPanel == null ? this : currentPanel;
 
             if (this.panelsImagesCache.ContainsKey(panelToUse.Name))
             {

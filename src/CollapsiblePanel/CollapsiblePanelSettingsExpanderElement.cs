@@ -92,12 +92,12 @@ namespace Telerik.QuickStart.WinControls.CollapsiblePanel
         /// </summary>
         private void ForceImageInitialization(RadPanel currentPanel, ref Bitmap currentImage)
         {
-            bool isCurrentImageNotForced = false;
+            bool wasExpandedForImage = false;
             if (currentPanel.Size.Width == 0)
             {
                 this.Expand(true, true);
 
-                isCurrentImageNotForced = true;
+                wasExpandedForImage = true;
                 // Layout is forced so the panel gets its real size before the bitmap is made from
                 // it.
                 this.ElementTree.Control.PerformLayout();
@@ -105,7 +105,7 @@ namespace Telerik.QuickStart.WinControls.CollapsiblePanel
 
             currentImage = new Bitmap(currentPanel.Size.Width, currentPanel.Size.Height);
             currentPanel.DrawToBitmap(currentImage, new Rectangle(Point.Empty, currentPanel.Size));
-            if (isCurrentImageNotForced)
+            if (wasExpandedForImage)
             {
                 this.Collapse(true, true);
                 this.ElementTree.Control.PerformLayout();

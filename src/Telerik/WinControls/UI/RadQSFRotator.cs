@@ -28,13 +28,13 @@ namespace Telerik.WinControls.UI
         /// <summary>
         /// Fills the items collection from a XmlNode.
         /// </summary>
-        /// <param name="reader">Valid XmlNode.</param>
-        public bool LoadFromXML(System.Xml.XmlNode reader)
+        /// <param name="itemsNode">Valid XmlNode.</param>
+        public bool LoadFromXML(System.Xml.XmlNode itemsNode)
         {
-            if (reader == null)
+            if (itemsNode == null)
                 return false;
 
-            XmlNodeList nodeList = reader.SelectNodes("Item");
+            XmlNodeList nodeList = itemsNode.SelectNodes("Item");
             for (int i = 0; i < nodeList.Count; i++)
             {
                 RadQSFRotatorFrame item = new RadQSFRotatorFrame();
