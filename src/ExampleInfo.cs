@@ -106,9 +106,9 @@ namespace Telerik.QuickStart.WinControls
             {
                 if (!string.IsNullOrEmpty(this.ControlPath))
                 {
-                    return this.ControlPath.Split(new char[] { '/' }).Last<string>();
+                    return this.ControlPath.Split(new char[] { '/' }).Last();
                 }
-                return this.ExampleTypeName.Split(new char[] { '/' }).First<string>();
+                return this.ExampleTypeName.Split(new char[] { '/' }).First();
             }
         }
 
@@ -244,21 +244,21 @@ namespace Telerik.QuickStart.WinControls
             {
                 if (this.formType == null)
                 {
-                    string filePath = "Telerik.Examples.WinControls." + this.ExampleTypeName.Replace("/", ".") + ".LaunchForm";
-                    this.formType = Utils.EntryAssembly.GetType(filePath);
+                    string typeName = "Telerik.Examples.WinControls." + this.ExampleTypeName.Replace("/", ".") + ".LaunchForm";
+                    this.formType = Utils.EntryAssembly.GetType(typeName);
                     if (this.formType != null)
                     {
                         return this.formType;
                     }
 
-                    filePath = "Telerik.Examples.WinControls." + this.ExampleTypeName.Replace("/", ".") + ".Form1";
-                    this.formType = Utils.EntryAssembly.GetType(filePath);
+                    typeName = "Telerik.Examples.WinControls." + this.ExampleTypeName.Replace("/", ".") + ".Form1";
+                    this.formType = Utils.EntryAssembly.GetType(typeName);
                     if (this.formType == null)
                     {
                         string[] splittedPath = this.ExampleTypeName.Split(new char[] { '/' });
                         splittedPath[0] = this.ControlName ?? "";
-                        filePath = "Telerik.Examples.WinControls." + string.Join(".", splittedPath) + ".Form1";
-                        this.formType = Utils.EntryAssembly.GetType(filePath);
+                        typeName = "Telerik.Examples.WinControls." + string.Join(".", splittedPath) + ".Form1";
+                        this.formType = Utils.EntryAssembly.GetType(typeName);
                     }
                 }
                 return this.formType;
@@ -419,15 +419,15 @@ namespace Telerik.QuickStart.WinControls
 
             // Filter common files to avoid project config files
             List<string> filteredFiles = new List<string>();
-            foreach (var examplePath in allFiles)
+            foreach (var filePath in allFiles)
             {
                 bool shouldBeFiltered = false;
                 // The match is a substring test on the lower-cased file name. For example,
                 // "settings.designer" drops Settings.Designer.cs and Settings.Designer.vb, and
                 // "program" drops any name that contains it.
-                foreach (var fileName in ExampleInfo.ExcludeList)
+                foreach (var excludedName in ExampleInfo.ExcludeList)
                 {
-                    if (Path.GetFileName(examplePath).ToLower().Contains(fileName))
+                    if (Path.GetFileName(filePath).ToLower().Contains(excludedName))
                     {
                         shouldBeFiltered = true;
                         break;
@@ -436,7 +436,7 @@ namespace Telerik.QuickStart.WinControls
 
                 if (!shouldBeFiltered)
                 {
-                    filteredFiles.Add(examplePath);
+                    filteredFiles.Add(filePath);
                 }
             }
 

@@ -302,8 +302,8 @@ namespace Telerik.QuickStart.WinControls
         internal bool SetExampleTheme()
         {
             // A theme item must be selected. SelectedIndex of -1 would make the indexer throw.
-            int oldIndex = this.themesListControl.SelectedIndex;
-            string themeName = this.themesListControl.Items[oldIndex].ToString();
+            int selectedIndex = this.themesListControl.SelectedIndex;
+            string themeName = this.themesListControl.Items[selectedIndex].ToString();
             // Custom-theme examples always run under "Fluent", whatever item is selected in the
             // list.
             if (this.ExampleInstance is ICustomThemeExamplesForm)
@@ -882,20 +882,20 @@ namespace Telerik.QuickStart.WinControls
                 // Cache keys are ExampleTypeName followed by the file entry, the same
                 // concatenation CodeFileMenuItem_Click builds. Both paths therefore share cached
                 // texts.
-                string cSharpOrVB = this.exampleInfo.ExampleTypeName;
+                string exampleTypeName = this.exampleInfo.ExampleTypeName;
 
                 // With no files, the key is the bare type name and its entry is dropped. The
                 // editor then shows an empty document and no file name.
                 if (files.Length == 0)
                 {
-                    currentCodeViewCacheString = cSharpOrVB;
+                    currentCodeViewCacheString = exampleTypeName;
                     codeViewerCache.Remove(currentCodeViewCacheString);
                     this.sourceFilesDropDownButton.Text = "Current file";
                     this.radSyntaxEditor1.Document = new TextDocument();
                 }
                 else
                 {
-                    this.currentCodeViewCacheString = this.BuildCodeViewerCacheString(cSharpOrVB, files[0]);
+                    this.currentCodeViewCacheString = this.BuildCodeViewerCacheString(exampleTypeName, files[0]);
                     this.FillDropWithSourceFiles(files, this.sourceFilesDropDownButton.Items);
 
                     this.LoadFileInCodeViewer(files[0]);
@@ -904,7 +904,7 @@ namespace Telerik.QuickStart.WinControls
                 ITraceMonitor monitor = ApplicationStatesManager.Instance.MainForm.AnalyticsMonitor;
                 if (monitor != null)
                 {
-                    monitor.TrackAtomicFeature("Code.Open: " + cSharpOrVB + " " + (cSharp ? "CSharp" : "VB"));
+                    monitor.TrackAtomicFeature("Code.Open: " + exampleTypeName + " " + (cSharp ? "CSharp" : "VB"));
                 }
             }
         }
@@ -975,11 +975,11 @@ namespace Telerik.QuickStart.WinControls
             }
         }
 
-        private string BuildCodeViewerCacheString(string cSharpOrVb, string filesName)
+        private string BuildCodeViewerCacheString(string exampleTypeName, string fileName)
         {
             StringBuilder accumulator = new StringBuilder();
-            accumulator.Append(cSharpOrVb);
-            accumulator.Append(filesName);
+            accumulator.Append(exampleTypeName);
+            accumulator.Append(fileName);
             return accumulator.ToString();
         }
 

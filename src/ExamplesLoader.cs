@@ -281,13 +281,13 @@ namespace Telerik.QuickStart.WinControls
                 return null;
             }
 
-            var nextNode = nodesList[currentNodeIndex.Value];
-            var groupName = this.GetNodeGroupName(nextNode);
+            var targetNode = nodesList[currentNodeIndex.Value];
+            var groupName = this.GetNodeGroupName(targetNode);
             // The neighbour is resolved to its live tile by title, limited to its category group
             // when it has one.
-            var nextText = nextNode.Attributes["text"].Value;
+            var targetText = targetNode.Attributes["text"].Value;
 
-            return this.FindTileByText(nextText, groups, groupName);
+            return this.FindTileByText(targetText, groups, groupName);
         }
 
         private string GetNodeGroupName(XmlNode node)
@@ -295,7 +295,7 @@ namespace Telerik.QuickStart.WinControls
             var parentNode = node.ParentNode;
             // Returns the parent's text only when the parent is a category element, and null
             // otherwise.
-            if (!this.IsNodeValidExample(parentNode))
+            if (!this.IsNotCategory(parentNode))
             {
                 return parentNode.Attributes["text"].Value;
             }
@@ -303,7 +303,7 @@ namespace Telerik.QuickStart.WinControls
             return null;
         }
 
-        private bool IsNodeValidExample(XmlNode node)
+        private bool IsNotCategory(XmlNode node)
         {
             return !string.Equals(node.Name, "category", StringComparison.InvariantCultureIgnoreCase);
         }
@@ -314,21 +314,21 @@ namespace Telerik.QuickStart.WinControls
         /// </summary>
         private List<XmlNode> ConvertNodeList(IEnumerable enumerable)
         {
-            List<XmlNode> lst = new List<XmlNode>();
+            List<XmlNode> flattenedNodes = new List<XmlNode>();
             foreach (XmlNode node in enumerable)
             {
-                if (!this.IsNodeValidExample(node))
+                if (!this.IsNotCategory(node))
                 {
-                    lst.AddRange(this.ConvertNodeList(node.ChildNodes));
+                    flattenedNodes.AddRange(this.ConvertNodeList(node.ChildNodes));
                     continue;
                 }
 
                 if (node is XmlElement)
                 {
-                    lst.Add(node);
+                    flattenedNodes.Add(node);
                 }
             }
-            return lst;
+            return flattenedNodes;
         }
 
         private ModernLiveTileElement FindTileByText(string text, List<LightVisualElement> groups, string groupText)
@@ -550,8 +550,7 @@ namespace Telerik.QuickStart.WinControls
 
                     if (!string.IsNullOrEmpty(item.ExampleInfo.ControlCategory))
                     {
-                        ListViewDataItemGroup group = this.GetListViewGroup(listView, item.ExampleInfo.ControlCategory);
-                        item.Group = group;
+                        item.Group = this.GetListViewGroup(listView, item.ExampleInfo.ControlCategory);
                     }
 
                     listView.Items.Add(item);
@@ -592,8 +591,7 @@ namespace Telerik.QuickStart.WinControls
 
         private void AddGroup(RadListView listView, string text)
         {
-            ListViewDataItemGroup group = new ListViewDataItemGroup(text);
-            listView.Groups.Add(group);
+            listView.Groups.Add(new ListViewDataItemGroup(text));
         }
 
         private string GetControlName(XmlNode node)
@@ -650,8 +648,7 @@ namespace Telerik.QuickStart.WinControls
             var groups = this.GetPanoramaGroups(examples, text);
             for (int i = 0; i < groups.Count; i++)
             {
-                var group = groups[i];
-                panorama.Groups.Add(group);
+                panorama.Groups.Add(groups[i]);
             }
         }
 
@@ -996,17 +993,17 @@ namespace Telerik.QuickStart.WinControls
             listView.EndUpdate();
         }
 
-        private string GetControlPath(XmlNode exampleNode)
+        private string GetControlPath(XmlNode controlNode)
         {
-            if (exampleNode.Attributes["path"] != null)
+            if (controlNode.Attributes["path"] != null)
             {
-                return exampleNode.Attributes["path"].Value;
+                return controlNode.Attributes["path"].Value;
             }
 
             // Without its own path, a control takes the first segment of its first child's path.
             // For example, "GridView/Sorting" gives "GridView". The first child must therefore be
             // an element with a path attribute.
-            string path = exampleNode.ChildNodes[0].Attributes["path"].Value;
+            string path = controlNode.ChildNodes[0].Attributes["path"].Value;
             return path.Split('/')[0];
         }
 

@@ -102,16 +102,15 @@ namespace Telerik.QuickStart.WinControls
             // point.
             CheckAndStartAalytics();
 
-            WindowsTheme? eSystemTheme;
+            WindowsTheme? theme;
             // If no usable Theme value is stored, the choice becomes "System" with the current
             // Windows theme. Any value other than Light gets the dark theme.
-            bool readTheme = ReadThemeFromConfiguration(out eSystemTheme);
-            if (!readTheme)
+            if (!ReadThemeFromConfiguration(out theme))
             {
                 CurrentTheme = "System";
-                eSystemTheme = WindowsSettings.CurrentWindowsTheme;
+                theme = WindowsSettings.CurrentWindowsTheme;
             }
-            if (eSystemTheme == WindowsTheme.Light)
+            if (theme == WindowsTheme.Light)
                 ApplyLightTheme();
             else
                 ApplyDarkTheme();
@@ -497,7 +496,7 @@ namespace Telerik.QuickStart.WinControls
         #region Search
         private void SearchTextBox_KeyDown(object sender, KeyEventArgs e)
         {
-            if (e.KeyCode == Keys.Return || e.KeyCode == Keys.Return)
+            if (e.KeyCode == Keys.Return)
             {
                 // A highlighted suggestion opens its example directly. Otherwise the typed text,
                 // empty or not, is run as a full search. shouldSearch is cleared so the selection
@@ -1101,7 +1100,7 @@ namespace Telerik.QuickStart.WinControls
             get { return analyticsMonitor; }
         }
 
-        private void buttonAnalytics_Click(object sender, EventArgs e)
+        private void ProductImprovementPageLabel_Click(object sender, EventArgs e)
         {
             ThemeResolutionService.ApplyThemeToControlTree(ApplicationStatesManager.Instance.MainForm.analyticsDialog, ApplicationStatesManager.Instance.MainForm.ThemeName);
             analyticsDialog.ShowDialog(this);
@@ -1119,7 +1118,7 @@ namespace Telerik.QuickStart.WinControls
             }
 
             this.HomeScreen.productImprovementPageLabel.Visible = true;
-            this.HomeScreen.productImprovementPageLabel.Click += this.buttonAnalytics_Click;
+            this.HomeScreen.productImprovementPageLabel.Click += this.ProductImprovementPageLabel_Click;
 
             bool? isAnalyticsEnabled = null;
             var configurationDirectory = ConfigPath;

@@ -79,7 +79,7 @@ namespace Telerik.QuickStart.WinControls
 				// Clicks that land off a tile do nothing.
 				return;
 			}
-			ApplicationStatesManager.Instance.ChangeApplicationState(ApplicationStatus.Example, tileElement.ExampleInfo as ExampleInfo);
+			ApplicationStatesManager.Instance.ChangeApplicationState(ApplicationStatus.Example, tileElement.ExampleInfo);
 		}
 
 		protected override void Dispose(bool disposing)

@@ -101,7 +101,7 @@ namespace Telerik.QuickStart.WinControls
 			{
 				return;
 			}
-			ApplicationStatesManager.Instance.ChangeApplicationState(ApplicationStatus.Example, tileElement.ExampleInfo as ExampleInfo);
+			ApplicationStatesManager.Instance.ChangeApplicationState(ApplicationStatus.Example, tileElement.ExampleInfo);
 		}
 
 		public void ApplyTheme(string themeName)
