@@ -47,15 +47,15 @@ namespace Telerik.QuickStart.WinControls
             // stretched vertically, so it takes only the height of its text plus the 7 top and 10
             // bottom padding.
             this.mainTitleElement = new Telerik.WinControls.UI.LightVisualElement();
-            ((Telerik.WinControls.UI.UIItemBase)(this.mainTitleElement)).DrawFill = true;
-            ((Telerik.WinControls.RadElement)(this.mainTitleElement)).StretchVertically = false;
-            ((Telerik.WinControls.RadElement)(this.mainTitleElement)).Alignment = System.Drawing.ContentAlignment.BottomCenter;
-            ((Telerik.WinControls.UI.UIItemBase)(this.mainTitleElement)).GradientStyle = Telerik.WinControls.GradientStyles.Solid;
-            ((Telerik.WinControls.VisualElement)(this.mainTitleElement)).BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(92)))), System.Drawing.Color.Black);
-            ((Telerik.WinControls.RadElement)(this.mainTitleElement)).ZIndex = 1;
-            ((Telerik.WinControls.RadElement)(this.mainTitleElement)).ShouldHandleMouseInput = false;
-            ((Telerik.WinControls.RadElement)(this.mainTitleElement)).Padding = new System.Windows.Forms.Padding(7, 7, 0, 10);
-            ((Telerik.WinControls.RadElement)this).Children.Add(mainTitleElement);
+            this.mainTitleElement.DrawFill = true;
+            this.mainTitleElement.StretchVertically = false;
+            this.mainTitleElement.Alignment = System.Drawing.ContentAlignment.BottomCenter;
+            this.mainTitleElement.GradientStyle = Telerik.WinControls.GradientStyles.Solid;
+            this.mainTitleElement.BackColor = System.Drawing.Color.FromArgb(92, System.Drawing.Color.Black);
+            this.mainTitleElement.ZIndex = 1;
+            this.mainTitleElement.ShouldHandleMouseInput = false;
+            this.mainTitleElement.Padding = new System.Windows.Forms.Padding(7, 7, 0, 10);
+            this.Children.Add(mainTitleElement);
             // The wheel transition is set, but animations are disabled.
             this.TransitionType = Telerik.WinControls.UI.ContentTransitionType.Wheel;
             this.EnableAnimations = false;
@@ -66,31 +66,31 @@ namespace Telerik.QuickStart.WinControls
             stackLayoutPanel.Orientation = System.Windows.Forms.Orientation.Vertical;
             // The control title sits above the row holding the example title and the badge.
             stackLayoutPanel.ShouldHandleMouseInput = false;
-            ((Telerik.WinControls.RadElement)this.mainTitleElement).Children.Add(stackLayoutPanel);
+            this.mainTitleElement.Children.Add(stackLayoutPanel);
 
             this.controlTitle = new Telerik.WinControls.UI.LightVisualElement();
-            ((Telerik.WinControls.VisualElement)(this.controlTitle)).Font = new System.Drawing.Font("Segoe UI", 9F, System.Drawing.FontStyle.Bold);
-            ((Telerik.WinControls.UI.UIItemBase)(this.controlTitle)).DrawFill = false;
-            ((Telerik.WinControls.UI.LightVisualElement)(this.controlTitle)).TextAlignment = System.Drawing.ContentAlignment.BottomLeft;
-            ((Telerik.WinControls.RadElement)(this.controlTitle)).ShouldHandleMouseInput = false;
+            this.controlTitle.Font = new System.Drawing.Font("Segoe UI", 9F, System.Drawing.FontStyle.Bold);
+            this.controlTitle.DrawFill = false;
+            this.controlTitle.TextAlignment = System.Drawing.ContentAlignment.BottomLeft;
+            this.controlTitle.ShouldHandleMouseInput = false;
             // Long names wrap onto more lines instead of being cut off, and the band grows upward
             // to fit them.
             this.controlTitle.TextWrap = true;
-            ((Telerik.WinControls.RadElement)stackLayoutPanel).Children.Add(this.controlTitle);
+            stackLayoutPanel.Children.Add(this.controlTitle);
 
             // Docking lets the badge keep its own width on the right while the example title takes
             // the left.
             DockLayoutPanel titemsPanel = new DockLayoutPanel();
-            ((Telerik.WinControls.RadElement)titemsPanel).ShouldHandleMouseInput = false;
-            ((Telerik.WinControls.RadElement)stackLayoutPanel).Children.Add(titemsPanel);
+            titemsPanel.ShouldHandleMouseInput = false;
+            stackLayoutPanel.Children.Add(titemsPanel);
 
             this.exampleTitle = new Telerik.WinControls.UI.LightVisualElement();
-            ((Telerik.WinControls.VisualElement)(this.exampleTitle)).Font = new System.Drawing.Font("Segoe UI", 13.5F);
-            ((Telerik.WinControls.UI.UIItemBase)(this.exampleTitle)).DrawFill = false;
-            ((Telerik.WinControls.UI.LightVisualElement)(this.exampleTitle)).TextAlignment = System.Drawing.ContentAlignment.MiddleLeft;
-            ((Telerik.WinControls.RadElement)(this.exampleTitle)).ShouldHandleMouseInput = false;
+            this.exampleTitle.Font = new System.Drawing.Font("Segoe UI", 13.5F);
+            this.exampleTitle.DrawFill = false;
+            this.exampleTitle.TextAlignment = System.Drawing.ContentAlignment.MiddleLeft;
+            this.exampleTitle.ShouldHandleMouseInput = false;
             this.exampleTitle.TextWrap = true;
-            ((Telerik.WinControls.RadElement)titemsPanel).Children.Add(this.exampleTitle);
+            titemsPanel.Children.Add(this.exampleTitle);
             Telerik.WinControls.Layouts.DockLayoutPanel.SetDock(this.exampleTitle, Telerik.WinControls.Layouts.Dock.Left);
 
             // Badge that starts collapsed, so it takes no layout space. Callers show it through
@@ -101,7 +101,7 @@ namespace Telerik.QuickStart.WinControls
             newExampleElement.Alignment = ContentAlignment.MiddleRight;
             newExampleElement.Padding = new Padding(0, 0, 10, 0);
             newExampleElement.Visibility = ElementVisibility.Collapsed;
-            ((Telerik.WinControls.RadElement)titemsPanel).Children.Add(newExampleElement);
+            titemsPanel.Children.Add(newExampleElement);
             Telerik.WinControls.Layouts.DockLayoutPanel.SetDock(this.newExampleElement, Telerik.WinControls.Layouts.Dock.Right);
         }
 
