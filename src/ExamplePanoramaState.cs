@@ -96,10 +96,10 @@ namespace Telerik.QuickStart.WinControls
             {
                 if (this.previousState == null)
                 {
-                    ModernLiveTileElement nextTile = this.FindPreviousNextTile(false);
-                    if (nextTile != null)
+                    ModernLiveTileElement previousTile = this.FindPreviousNextTile(false);
+                    if (previousTile != null)
                     {
-                        this.previousState = new ExamplePanoramaState(nextTile, this.ListDataItem);
+                        this.previousState = new ExamplePanoramaState(previousTile, this.ListDataItem);
                     }
                 }
                 return this.previousState;

@@ -314,11 +314,11 @@ namespace Telerik.QuickStart.WinControls
 
                     exampleForm.Disposed += OnExampleForm_Disposed;
 
-                    ExamplesForm exampleForm2 = this.exampleForm as ExamplesForm;
-                    if( exampleForm2 != null )
+                    ExamplesForm examplesForm = this.exampleForm as ExamplesForm;
+                    if( examplesForm != null )
                     {
                         ExampleContext context = new ExampleContext( this );
-                        exampleForm2.Context = context;
+                        examplesForm.Context = context;
                     }
 
                     return this.exampleForm;
@@ -483,8 +483,7 @@ namespace Telerik.QuickStart.WinControls
         public string GetRenderedFile( string fileName )
         {
             string filePath = this.GetFilePath( fileName );
-            string result = CodeViewerHelper.RenderFile( filePath );
-            return result;
+            return CodeViewerHelper.RenderFile( filePath );
         }
 
         /// <summary>

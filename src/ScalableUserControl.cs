@@ -22,8 +22,8 @@ namespace Telerik.QuickStart.WinControls
 			{
 				// Reading Handle creates the window handle in the constructor. 96 DPI is a factor
 				// of 1.0, so 144 DPI gives 1.5.
-				float dpi = NativeMethods.GetDpiForWindow(this.Handle).ToInt32() / 96f;
-				this.currentDpiFactor = new SizeF(dpi, dpi);
+				float dpiFactor = NativeMethods.GetDpiForWindow(this.Handle).ToInt32() / 96f;
+				this.currentDpiFactor = new SizeF(dpiFactor, dpiFactor);
 			}
 			else
 			{

@@ -86,8 +86,7 @@ namespace Telerik.QuickStart.WinControls
 
         private void DropDownList_CreatingVisualItem(object sender, CreatingVisualListItemEventArgs args)
         {
-            SearchListVisualItem visualItem = new SearchListVisualItem();
-            args.VisualItem = visualItem;
+            args.VisualItem = new SearchListVisualItem();
         }
 
         private void DropDownList_VisualItemFormatting(object sender, VisualItemFormattingEventArgs args)
@@ -97,11 +96,11 @@ namespace Telerik.QuickStart.WinControls
             {
                 // The suggestion item's Tag holds the source list item, and the source item's Tag
                 // holds the description. With no description, the second line is emptied.
-                RadListDataItem t = (RadListDataItem)item.Data.Tag;
+                RadListDataItem sourceItem = (RadListDataItem)item.Data.Tag;
                 item.MainText = item.Data.Text;
-                if (t.Tag != null)
+                if (sourceItem.Tag != null)
                 {
-                    item.DescriptionText = t.Tag.ToString();
+                    item.DescriptionText = sourceItem.Tag.ToString();
                 }
                 else
                 {

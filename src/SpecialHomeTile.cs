@@ -27,7 +27,7 @@ namespace Telerik.QuickStart.WinControls
             }
         }
 
-        private Font f = new Font("Segoe UI", 9f, FontStyle.Bold);
+        private Font buttonFont = new Font("Segoe UI", 9f, FontStyle.Bold);
         private Image bulletImage;
 
         public SpecialHomeTile()
@@ -172,7 +172,7 @@ namespace Telerik.QuickStart.WinControls
 
         #region Helpers       
         /// <summary>
-        /// Shared look for every link button: solid fill, the bold font held in f, and 10 px
+        /// Shared look for every link button: solid fill, the bold font held in buttonFont, and 10 px
         /// spacing above each button.
         /// </summary>
         private void SetLightBlueButtons(LightVisualElement button)
@@ -180,7 +180,7 @@ namespace Telerik.QuickStart.WinControls
             button.BackColor = Color.FromArgb(128, 212, 38);
             button.DrawFill = true;
             button.GradientStyle = GradientStyles.Solid;
-            button.Font = f;
+            button.Font = buttonFont;
             button.Padding = new Padding(0, 12, 0, 12);
             button.Margin = new Padding(0, 10, 0, 0);
         }

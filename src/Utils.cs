@@ -15,7 +15,7 @@ namespace Telerik.QuickStart.WinControls
         /// <summary>
         /// Starts equal to LightThemeName. Only this assembly can change it.
         /// </summary>
-        private static string qsfThemeName = "Fluent";
+        private static string qsfThemeName = LightThemeName;
         private static Assembly entryAssembly;
 
         public static string QsfThemeName

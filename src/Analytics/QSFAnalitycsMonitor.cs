@@ -38,10 +38,10 @@ namespace Telerik.QuickStart.WinControls.Analytics
             string eventAction;
             this.SplitFeatureName(feature, out category, out eventAction);
 
-            Dictionary<string, object> initData = new Dictionary<string, object>();
-            initData[eventAction] = eventAction;
+            Dictionary<string, object> eventData = new Dictionary<string, object>();
+            eventData[eventAction] = eventAction;
 
-            this.tracker.TrackEvent(category, initData);
+            this.tracker.TrackEvent(category, eventData);
         }
 
         /// <summary>
@@ -71,10 +71,10 @@ namespace Telerik.QuickStart.WinControls.Analytics
                 this.featureTimings.Remove(eventAction);
             }
 
-            Dictionary<string, object> initData = new Dictionary<string, object>();
-            initData[eventAction] = eventAction;
+            Dictionary<string, object> eventData = new Dictionary<string, object>();
+            eventData[eventAction] = eventAction;
 
-            this.tracker.TrackEvent(category, initData);
+            this.tracker.TrackEvent(category, eventData);
         }
 
         /// <summary>
