@@ -1,24 +1,10 @@
-// Stand-in for the control library: the theme components. Creating one registers its theme name
-// with ThemeResolutionService; the name is the class name without "Theme".
+// Stand-in for the control library: the theme components.
 using System.ComponentModel;
 
 namespace Telerik.WinControls.Themes
 {
     public abstract class RadThemeComponentBase : Component
     {
-        protected RadThemeComponentBase()
-        {
-            ThemeResolutionService.RegisterTheme(this.ThemeName);
-        }
-
-        public string ThemeName
-        {
-            get
-            {
-                string name = this.GetType().Name;
-                return name.Substring(0, name.Length - "Theme".Length);
-            }
-        }
     }
 
     public class AquaTheme : RadThemeComponentBase { }

@@ -464,11 +464,6 @@ namespace Telerik.WinControls.RadControlSpy
             this.Controls.Add(this.tree);
         }
 
-        public TreeView Tree
-        {
-            get { return this.tree; }
-        }
-
         protected override void OnVisibleChanged(EventArgs e)
         {
             base.OnVisibleChanged(e);

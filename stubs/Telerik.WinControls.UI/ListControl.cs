@@ -260,7 +260,7 @@ namespace Telerik.WinControls.UI
                 {
                     continue;
                 }
-                this.PaintItem(graphics, this.Items[i], row, i == this.selectedIndex, control);
+                this.PaintItem(graphics, this.Items[i], row, i == this.selectedIndex);
             }
             graphics.Clip = clip;
             if (this.DrawBorder)
@@ -272,7 +272,7 @@ namespace Telerik.WinControls.UI
             }
         }
 
-        private void PaintItem(Graphics graphics, RadListDataItem item, Rectangle row, bool selected, RadControl control)
+        private void PaintItem(Graphics graphics, RadListDataItem item, Rectangle row, bool selected)
         {
             Color foreColor = item.Enabled ? this.ForeColor : SystemColors.GrayText;
             if (selected)

@@ -30,17 +30,9 @@ namespace Telerik.WinControls.Data
 
     public class SortDescriptorCollection : Collection<SortDescriptor>
     {
-        public event EventHandler CollectionChanged;
-
         public void Add(string propertyName, ListSortDirection direction)
         {
             this.Add(new SortDescriptor(propertyName, direction));
-        }
-
-        protected override void InsertItem(int index, SortDescriptor item)
-        {
-            base.InsertItem(index, item);
-            this.CollectionChanged?.Invoke(this, EventArgs.Empty);
         }
     }
 }

@@ -109,8 +109,6 @@ namespace Telerik.WinControls
 
         public Padding Margin { get; set; }
 
-        public Size MinSize { get; set; }
-
         public ContentAlignment Alignment { get; set; }
 
         public bool StretchHorizontally { get; set; }
@@ -128,8 +126,6 @@ namespace Telerik.WinControls
         public bool EnableElementShadow { get; set; }
 
         public bool CanFocus { get; set; }
-
-        public string Class { get; set; }
 
         public object Tag { get; set; }
 
@@ -227,8 +223,6 @@ namespace Telerik.WinControls
                 Math.Max(0, availableSize.Height - this.Padding.Vertical - this.Margin.Vertical));
             SizeF size = this.MeasureOverride(inner);
             size = new SizeF(size.Width + this.Padding.Horizontal + this.Margin.Horizontal, size.Height + this.Padding.Vertical + this.Margin.Vertical);
-            size.Width = Math.Max(size.Width, this.MinSize.Width);
-            size.Height = Math.Max(size.Height, this.MinSize.Height);
             this.DesiredSize = size;
             this.IsMeasureValid = true;
         }
@@ -364,10 +358,6 @@ namespace Telerik.WinControls
     {
         private string text = string.Empty;
 
-        public RadItem()
-        {
-        }
-
         public virtual string Text
         {
             get { return this.text; }
@@ -383,32 +373,12 @@ namespace Telerik.WinControls
 
     public class RadItemCollection : Collection<RadItem>
     {
-        public event EventHandler CollectionChanged;
-
         public void AddRange(params RadItem[] items)
         {
             foreach (RadItem item in items)
             {
                 this.Add(item);
             }
-        }
-
-        protected override void InsertItem(int index, RadItem item)
-        {
-            base.InsertItem(index, item);
-            this.CollectionChanged?.Invoke(this, EventArgs.Empty);
-        }
-
-        protected override void RemoveItem(int index)
-        {
-            base.RemoveItem(index);
-            this.CollectionChanged?.Invoke(this, EventArgs.Empty);
-        }
-
-        protected override void ClearItems()
-        {
-            base.ClearItems();
-            this.CollectionChanged?.Invoke(this, EventArgs.Empty);
         }
     }
 

@@ -1,7 +1,6 @@
-// Stand-in for the control library: theme registry and theming of control trees, DPI and theme
-// helpers, the Windows theme setting, shortcuts and the library's own images.
+// Stand-in for the control library: theming of control trees, DPI and theme helpers, the Windows
+// theme setting, shortcuts and the library's own images.
 using System;
-using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Text;
 using System.Reflection;
@@ -13,21 +12,6 @@ namespace Telerik.WinControls
     public static class ThemeResolutionService
     {
         public const string WebComponentsIconsFontName = "WebComponentsIcons";
-
-        private static readonly List<string> registeredThemes = new List<string>();
-
-        internal static void RegisterTheme(string themeName)
-        {
-            if (!registeredThemes.Contains(themeName))
-            {
-                registeredThemes.Add(themeName);
-            }
-        }
-
-        internal static IList<string> RegisteredThemes
-        {
-            get { return registeredThemes; }
-        }
 
         /// <summary>
         /// The icon fonts are not on this machine, so the generic sans-serif family stands in.
