@@ -293,8 +293,8 @@ namespace Telerik.WinControls.UI
         protected override void OnPaint(PaintEventArgs e)
         {
             base.OnPaint(e);
-            int box = Math.Min(13, this.Height - 2);
-            Rectangle boxBounds = new Rectangle(1, (this.Height - box) / 2, box, box);
+            int boxSize = Math.Min(13, this.Height - 2);
+            Rectangle boxBounds = new Rectangle(1, (this.Height - boxSize) / 2, boxSize, boxSize);
             using (Pen pen = new Pen(ThemeColors.Border(this.ThemeName)))
             {
                 e.Graphics.DrawRectangle(pen, boxBounds);
@@ -303,10 +303,10 @@ namespace Telerik.WinControls.UI
             {
                 using (Pen pen = new Pen(ThemeColors.Accent, 2))
                 {
-                    e.Graphics.DrawLines(pen, new[] { new Point(boxBounds.Left + 3, boxBounds.Top + box / 2), new Point(boxBounds.Left + box / 2 - 1, boxBounds.Bottom - 3), new Point(boxBounds.Right - 2, boxBounds.Top + 3) });
+                    e.Graphics.DrawLines(pen, new[] { new Point(boxBounds.Left + 3, boxBounds.Top + boxSize / 2), new Point(boxBounds.Left + boxSize / 2 - 1, boxBounds.Bottom - 3), new Point(boxBounds.Right - 2, boxBounds.Top + 3) });
                 }
             }
-            Rectangle textBounds = new Rectangle(box + 5, 0, this.Width - box - 5, this.Height);
+            Rectangle textBounds = new Rectangle(boxSize + 5, 0, this.Width - boxSize - 5, this.Height);
             TextPainter.DrawText(e.Graphics, this.Text, this.Font, textBounds, this.ForeColor, TextFormatFlags.VerticalCenter | TextFormatFlags.Left);
         }
     }

@@ -1,6 +1,7 @@
 // Stand-in for the control library: the themed form (theme name, DPI factor, shortcuts, the
 // Windows theme change event), ribbon form, message box, the loading overlay and the control spy.
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
@@ -321,10 +322,10 @@ namespace Telerik.WinControls.UI
 
         public RadWaitingBar()
         {
-            this.WaitingIndicators = new System.Collections.Generic.List<LightVisualElement> { new LightVisualElement() };
+            this.WaitingIndicators = new List<LightVisualElement> { new LightVisualElement() };
         }
 
-        public System.Collections.Generic.List<LightVisualElement> WaitingIndicators { get; private set; }
+        public List<LightVisualElement> WaitingIndicators { get; private set; }
 
         public int WaitingSpeed { get; set; }
 

@@ -49,7 +49,7 @@ namespace Telerik.WinControls.UI
             this.Layout = new ImageAndTextLayoutPanel();
             this.TextAlignment = ContentAlignment.MiddleLeft;
             this.ImageAlignment = ContentAlignment.MiddleLeft;
-            this.ImageLayout = System.Windows.Forms.ImageLayout.None;
+            this.ImageLayout = ImageLayout.None;
         }
 
         public Image Image
@@ -127,7 +127,7 @@ namespace Telerik.WinControls.UI
 
         protected override SizeF MeasureOverride(SizeF availableSize)
         {
-            SizeF children = base.MeasureOverride(availableSize);
+            SizeF childrenSize = base.MeasureOverride(availableSize);
             Size imageSize = this.ImageSize;
             float textRoom = this.ImageBesideText ? availableSize.Width - imageSize.Width : availableSize.Width;
             Size textSize = Size.Empty;
@@ -138,20 +138,20 @@ namespace Telerik.WinControls.UI
             }
             this.Layout.RightPart.DesiredSize = new SizeF(Math.Min(textSize.Width, Math.Max(0, textRoom)), textSize.Height);
 
-            SizeF own;
+            SizeF ownSize;
             if (this.ImageBesideText)
             {
-                own = new SizeF(imageSize.Width + textSize.Width, Math.Max(imageSize.Height, textSize.Height));
+                ownSize = new SizeF(imageSize.Width + textSize.Width, Math.Max(imageSize.Height, textSize.Height));
             }
             else if (this.ImageOverText)
             {
-                own = new SizeF(Math.Max(imageSize.Width, textSize.Width), imageSize.Height + textSize.Height);
+                ownSize = new SizeF(Math.Max(imageSize.Width, textSize.Width), imageSize.Height + textSize.Height);
             }
             else
             {
-                own = new SizeF(Math.Max(imageSize.Width, textSize.Width), Math.Max(imageSize.Height, textSize.Height));
+                ownSize = new SizeF(Math.Max(imageSize.Width, textSize.Width), Math.Max(imageSize.Height, textSize.Height));
             }
-            return new SizeF(Math.Max(own.Width, children.Width), Math.Max(own.Height, children.Height));
+            return new SizeF(Math.Max(ownSize.Width, childrenSize.Width), Math.Max(ownSize.Height, childrenSize.Height));
         }
 
         protected override void PaintElement(Graphics graphics)
@@ -296,7 +296,7 @@ namespace Telerik.WinControls.Layouts
     /// </summary>
     public class StackLayoutPanel : RadElement
     {
-        public System.Windows.Forms.Orientation Orientation { get; set; }
+        public Orientation Orientation { get; set; }
 
         protected override SizeF MeasureOverride(SizeF availableSize)
         {
@@ -304,7 +304,7 @@ namespace Telerik.WinControls.Layouts
             foreach (RadElement child in this.Children)
             {
                 child.Measure(availableSize);
-                if (this.Orientation == System.Windows.Forms.Orientation.Vertical)
+                if (this.Orientation == Orientation.Vertical)
                 {
                     result = new SizeF(Math.Max(result.Width, child.DesiredSize.Width), result.Height + child.DesiredSize.Height);
                 }
@@ -321,7 +321,7 @@ namespace Telerik.WinControls.Layouts
             float offset = 0;
             foreach (RadElement child in this.Children)
             {
-                if (this.Orientation == System.Windows.Forms.Orientation.Vertical)
+                if (this.Orientation == Orientation.Vertical)
                 {
                     child.Arrange(new RectangleF(content.X, content.Y + offset, content.Width, child.DesiredSize.Height));
                     offset += child.DesiredSize.Height;

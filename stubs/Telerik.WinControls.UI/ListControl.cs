@@ -390,7 +390,7 @@ namespace Telerik.WinControls.UI
         protected override void OnMouseWheel(MouseEventArgs e)
         {
             base.OnMouseWheel(e);
-            this.ListElement.ScrollBy(-e.Delta / 120);
+            this.ListElement.ScrollBy(-e.Delta / SystemInformation.MouseWheelScrollDelta);
         }
 
         protected override bool IsInputKey(Keys keyData)
@@ -474,7 +474,7 @@ namespace Telerik.WinControls.UI
 
         protected override void OnMouseWheel(MouseEventArgs e)
         {
-            this.owner.ListElement.ScrollBy(-e.Delta / 120);
+            this.owner.ListElement.ScrollBy(-e.Delta / SystemInformation.MouseWheelScrollDelta);
         }
 
         protected override void OnKeyDown(KeyEventArgs e)

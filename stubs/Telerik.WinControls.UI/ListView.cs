@@ -307,8 +307,8 @@ namespace Telerik.WinControls.UI
             RadListView owner = this.Owner;
             Size itemSize = owner.ItemSize;
             Size groupSize = owner.GroupItemSize;
-            bool columns = this.IsColumnFlow;
-            bool icons = owner.ViewType == ListViewType.IconsView;
+            bool columnFlow = this.IsColumnFlow;
+            bool iconsView = owner.ViewType == ListViewType.IconsView;
             int x = content.X;
             int y = content.Y;
             int lineSize = 0;
@@ -318,20 +318,20 @@ namespace Telerik.WinControls.UI
             {
                 BaseListViewVisualItem visualItem = this.GetVisualItem(data);
                 this.ViewElement.Children.Add(visualItem);
-                bool group = data is ListViewDataItemGroup;
+                bool isGroup = data is ListViewDataItemGroup;
                 Rectangle bounds;
-                if (!icons)
+                if (!iconsView)
                 {
-                    int height = group ? groupSize.Height : itemSize.Height;
+                    int height = isGroup ? groupSize.Height : itemSize.Height;
                     bounds = new Rectangle(content.X, y, content.Width, height);
                     y += height;
                     end = y - content.Y;
                 }
-                else if (columns)
+                else if (columnFlow)
                 {
-                    int width = Math.Max(itemSize.Width, group ? groupSize.Width : 0);
-                    int height = group ? groupSize.Height : itemSize.Height;
-                    if (group && y > content.Y || !group && y + height > content.Bottom && y > content.Y)
+                    int width = Math.Max(itemSize.Width, isGroup ? groupSize.Width : 0);
+                    int height = isGroup ? groupSize.Height : itemSize.Height;
+                    if (isGroup && y > content.Y || !isGroup && y + height > content.Bottom && y > content.Y)
                     {
                         x += lineSize;
                         y = content.Y;
@@ -344,9 +344,9 @@ namespace Telerik.WinControls.UI
                 }
                 else
                 {
-                    int width = group ? content.Width : itemSize.Width;
-                    int height = group ? groupSize.Height : itemSize.Height;
-                    if (group && x > content.X || x + width > content.Right && x > content.X)
+                    int width = isGroup ? content.Width : itemSize.Width;
+                    int height = isGroup ? groupSize.Height : itemSize.Height;
+                    if (isGroup && x > content.X || x + width > content.Right && x > content.X)
                     {
                         y += lineSize;
                         x = content.X;
@@ -354,11 +354,11 @@ namespace Telerik.WinControls.UI
                     }
                     bounds = new Rectangle(x, y, width, height);
                     lineSize = Math.Max(lineSize, height);
-                    x += group ? content.Width : width;
+                    x += isGroup ? content.Width : width;
                     end = y + lineSize - content.Y;
                 }
 
-                if (columns)
+                if (columnFlow)
                 {
                     bounds.X -= this.scrollOffset;
                 }
@@ -530,7 +530,7 @@ namespace Telerik.WinControls.UI
         protected override void OnMouseWheel(MouseEventArgs e)
         {
             base.OnMouseWheel(e);
-            this.ListViewElement.ScrollBy(-e.Delta / 120 * this.ItemSize.Height * 3);
+            this.ListViewElement.ScrollBy(-e.Delta / SystemInformation.MouseWheelScrollDelta * this.ItemSize.Height * 3);
         }
     }
 }

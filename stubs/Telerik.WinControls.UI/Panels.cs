@@ -319,7 +319,7 @@ namespace Telerik.WinControls.UI
             if (this.VerticalScrollbar.Visible)
             {
                 int maxValue = this.VerticalScrollbar.Maximum - this.VerticalScrollbar.LargeChange + 1;
-                this.VerticalScrollbar.Value = Math.Max(0, Math.Min(maxValue, this.VerticalScrollbar.Value - delta / 120 * this.VerticalScrollbar.SmallChange));
+                this.VerticalScrollbar.Value = Math.Max(0, Math.Min(maxValue, this.VerticalScrollbar.Value - delta / SystemInformation.MouseWheelScrollDelta * this.VerticalScrollbar.SmallChange));
             }
         }
 
@@ -709,7 +709,7 @@ namespace Telerik.WinControls.UI
     /// </summary>
     public static class RadImageLayout
     {
-        public const ImageLayout Center = System.Windows.Forms.ImageLayout.Center;
+        public const ImageLayout Center = ImageLayout.Center;
     }
 
     public class RadPictureBoxElement : LightVisualElement
@@ -752,7 +752,7 @@ namespace Telerik.WinControls.UI
         protected override void CreateChildItems(RadElement parent)
         {
             this.PictureBoxElement = new RadPictureBoxElement();
-            this.PictureBoxElement.ImageLayout = System.Windows.Forms.ImageLayout.Zoom;
+            this.PictureBoxElement.ImageLayout = ImageLayout.Zoom;
             parent.Children.Add(this.PictureBoxElement);
         }
     }
