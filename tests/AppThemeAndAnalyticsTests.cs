@@ -133,7 +133,7 @@ namespace Telerik.QuickStart.WinControls.Tests
         }
 
         [Fact]
-        public void WithConsentTheJobsAreTrackedAndWithoutItNothingIs()
+        public void WithConsentStartNavigationSearchAndExitAreTrackedAndWithoutItNothingIs()
         {
             string output = TestApp.Output(() =>
             {

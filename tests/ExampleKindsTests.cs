@@ -64,9 +64,9 @@ namespace Telerik.QuickStart.WinControls.Tests
                 Assert.NotNull(TestApp.Find<RadPictureBox>(screen.ExampleInstance, "pictureBoxLaunchExample").Image);
                 ClickLauncher(screen);
                 ClickLauncher(screen);
-                Form window = Application.OpenForms.OfType<Telerik.Examples.WinControls.DemoApps.LaunchWindow.Form1>().Single();
+                RadForm window = Application.OpenForms.OfType<Telerik.Examples.WinControls.DemoApps.LaunchWindow.Form1>().Single();
                 Assert.Equal(FormStartPosition.CenterScreen, window.StartPosition);
-                Assert.Equal("Fluent", ((RadForm)window).ThemeName);
+                Assert.Equal("Fluent", window.ThemeName);
 
                 app.Form.StatesManager.ChangeApplicationState(ApplicationStatus.Home);
                 Assert.True(window.IsDisposed || !window.Visible);
@@ -111,7 +111,7 @@ namespace Telerik.QuickStart.WinControls.Tests
             using (TestApp app = new TestApp())
             {
                 ExampleScreen screen = ExampleScreenTests.Open(app, "DemoApps/HostedForm");
-                RadForm hosted = (RadForm)screen.ExampleInstance.ScrollableArea.PanelContainer.Controls.OfType<Form>().Single();
+                RadForm hosted = screen.ExampleInstance.ScrollableArea.PanelContainer.Controls.OfType<RadForm>().Single();
                 Assert.Equal("ExternalDemo.Form1", hosted.GetType().FullName);
                 Assert.False(hosted.TopLevel);
                 Assert.Equal(FormBorderStyle.None, hosted.FormBorderStyle);

@@ -15,9 +15,7 @@ namespace Telerik.QuickStart.WinControls.Tests
     {
         private static void Press(TestApp app, Keys keys)
         {
-            Message message = new Message();
-            object[] arguments = { message, keys };
-            typeof(RadForm).GetMethod("ProcessCmdKey", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(app.Form, arguments);
+            typeof(RadForm).GetMethod("ProcessCmdKey", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(app.Form, new object[] { new Message(), keys });
             TestApp.DoEvents();
         }
 

@@ -22,8 +22,8 @@ namespace Telerik.QuickStart.WinControls.Tests
         private static bool Registered(ExampleScreen screen, string tagger)
         {
             object value = typeof(ExampleScreen).GetField(tagger, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(screen);
-            System.Type tag = value.GetType().GetInterfaces().Single().GetGenericArguments()[0];
-            return (bool)typeof(TaggersRegistry).GetMethod("IsTaggerRegistered").MakeGenericMethod(tag).Invoke(Editor(screen).TaggersRegistry, new[] { value });
+            System.Type tagType = value.GetType().GetInterfaces().Single().GetGenericArguments()[0];
+            return (bool)typeof(TaggersRegistry).GetMethod("IsTaggerRegistered").MakeGenericMethod(tagType).Invoke(Editor(screen).TaggersRegistry, new[] { value });
         }
 
         private static string Source(string path)
@@ -111,7 +111,7 @@ namespace Telerik.QuickStart.WinControls.Tests
                 ExampleScreen screen = ExampleScreenTests.Open(app, "Buttons/CustomTheme");
                 TestApp.Find<RadToggleButton>(screen, "cSharpToggleButton").PerformClick();
                 TestApp.Find<RadToggleButton>(screen, "vbToggleButton").PerformClick();
-                Assert.Equal(string.Empty, Editor(screen).Document.CurrentSnapshot.GetText());
+                Assert.Equal(string.Empty, Shown(screen));
                 Assert.Equal("Current file", TestApp.Find<RadDropDownButton>(screen, "sourceFilesDropDownButton").Text);
                 Assert.Empty(TestApp.Find<RadDropDownButton>(screen, "sourceFilesDropDownButton").Items);
             }
