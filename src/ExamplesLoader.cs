@@ -295,7 +295,7 @@ namespace Telerik.QuickStart.WinControls
             var parentNode = node.ParentNode;
             // Returns the parent's text only when the parent is a category element, and null
             // otherwise.
-            if (!this.IsNotCategory(parentNode))
+            if (this.IsCategory(parentNode))
             {
                 return parentNode.Attributes["text"].Value;
             }
@@ -303,9 +303,9 @@ namespace Telerik.QuickStart.WinControls
             return null;
         }
 
-        private bool IsNotCategory(XmlNode node)
+        private bool IsCategory(XmlNode node)
         {
-            return !string.Equals(node.Name, "category", StringComparison.InvariantCultureIgnoreCase);
+            return string.Equals(node.Name, "category", StringComparison.InvariantCultureIgnoreCase);
         }
 
         /// <summary>
@@ -317,7 +317,7 @@ namespace Telerik.QuickStart.WinControls
             List<XmlNode> flattenedNodes = new List<XmlNode>();
             foreach (XmlNode node in enumerable)
             {
-                if (!this.IsNotCategory(node))
+                if (this.IsCategory(node))
                 {
                     flattenedNodes.AddRange(this.ConvertNodeList(node.ChildNodes));
                     continue;
